@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Start and Update are empty, so attaching this has no effect.
+/// </summary>
+public class test : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
