@@ -38,6 +38,12 @@ public enum GameState
     TRYGUN,
     NONE
 }
+public enum EndOfGameReasons
+{
+    killedAll,
+    playerDied,
+    timeBomb
+}
 public enum GUNS
 {
     AK47,

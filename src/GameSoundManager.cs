@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Loops the menu music whenever the game is not in PLAY, and stays silent during play or with
+/// Loops the menu music whenever the game is not in GAMEPLAY, and stays silent during play or with
 /// sound off.
 /// </summary>
 public class GameSoundManager : MonoBehaviour
@@ -22,7 +22,7 @@ public class GameSoundManager : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		if (GameR.gameState != GameState.PLAY) {
+		if (GameR.gameState != GameState.GAMEPLAY) {
 			if (GameR.bSound) {
 				// Restarts when the clip differs or playback stopped, so returning from play
 				// resumes the menu music.

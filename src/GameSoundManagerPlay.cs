@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Plays random ambient clips back to back during PLAY only.
+/// Plays random ambient clips back to back during GAMEPLAY only.
 /// </summary>
 public class GameSoundManagerPlay : MonoBehaviour
 {
@@ -23,8 +23,8 @@ public class GameSoundManagerPlay : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// Both sound branches stop here, so outside PLAY this source is always silent.
-		if (GameR.gameState != GameState.PLAY) {
+		// Both sound branches stop here, so outside GAMEPLAY this source is always silent.
+		if (GameR.gameState != GameState.GAMEPLAY) {
 			if (GameR.bSound) {
 				if (gameAudio.isPlaying) {
 					gameAudio.Stop ();

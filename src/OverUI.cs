@@ -519,14 +519,14 @@ public class OverUI : MonoBehaviour
 						if (TryGunManager.preMainGun != GUNS.NULL) {
 								GameR.weaponManager.EquipeGun ((int)TryGunManager.preMainGun);
 						} else {
-								GameR.weaponManager.EquipeGun ((int)GUNS.B1223);
+								GameR.weaponManager.EquipeGun ((int)GUNS.AK47);
 						}
 				}
 				if (!GameR.weaponManager.GetWeapon (PlayerRManager.player.curSelectedSubGun).active) {
 						if (TryGunManager.preSubGun != GUNS.NULL) {
 								GameR.weaponManager.EquipeGun ((int)TryGunManager.preSubGun);
 						} else {
-								GameR.weaponManager.EquipeGun ((int)GUNS.USP);
+								GameR.weaponManager.EquipeGun ((int)GUNS.Deagle);
 
 						}
 				}

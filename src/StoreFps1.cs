@@ -225,7 +225,7 @@ public class StoreFps1 : MonoBehaviour
 		switch (name)
 		{
 		case "TryGun":
-			TryGun.tryGunScript.Show(true, (GUNS)tryGun);
+			TryGunManager.tryGunScript.Show(true, (GUNS)tryGun);
 			break;
 		case "GetFreeCoin":
 			AdsManager.ShowRewardAds(Reward, -1);

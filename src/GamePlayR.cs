@@ -1,0 +1,7 @@
+/// <summary>
+/// What the play scene shares: its sounds.
+/// </summary>
+public static class GamePlayR
+{
+	public static GameSoundResPlayR gameSoundResPlay;
+}

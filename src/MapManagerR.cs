@@ -1,0 +1,24 @@
+/// <summary>
+/// The five maps. GetMapByIndex is 0-based; curMapIndex is 1-based, as the scenes' build indexes.
+/// </summary>
+public class MapManagerR
+{
+	public int curMapIndex = 1;
+	private MapR[] maps = new MapR[] {
+		new MapR (0, "mission01", 0),
+		new MapR (1, "mission02", 0),
+		new MapR (2, "mission03", 2000),
+		new MapR (3, "mission04", 3000),
+		new MapR (4, "mission05", 5000)
+	};
+
+	public MapR GetMapByIndex (int i)
+	{
+		return maps [i];
+	}
+
+	public void SetCurMapIndex (int i)
+	{
+		curMapIndex = i;
+	}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+/// <summary>
+/// A short message that hides itself two seconds later.
+/// </summary>
+public class ShowMessage : MonoBehaviour
+{
+	public static ShowMessage msg;
+	public UILabel label;
+
+	void Awake ()
+	{
+		msg = this;
+		label.gameObject.SetActive (false);
+	}
+
+	public void showMsg (string text)
+	{
+		label.text = text;
+		label.gameObject.SetActive (true);
+		Invoke ("HideMsg", 2f);
+	}
+
+	private void HideMsg ()
+	{
+		label.gameObject.SetActive (false);
+	}
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// The current round's level and counters in this mode.
+/// </summary>
+public class ZombieQModeManager
+{
+	public static int curSelectLevel = 1;
+	public static int killedCount;
+	public static int headshots;
+	public static float playTime;
+}

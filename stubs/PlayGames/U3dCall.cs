@@ -1,0 +1,10 @@
+// Stand-in for the Play Games bridge: it writes a line naming the achievement instead of unlocking it.
+using UnityEngine;
+
+public static class U3dCall
+{
+	public static void unlockAchievement (string id)
+	{
+		Debug.Log ("[playgames] unlockAchievement " + id);
+	}
+}
