@@ -1,0 +1,217 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class RoundTests
+{
+	[Fact]
+	public void RoundResults_WinPaysRatesUnlocksRecordsAndWears ()
+	{
+		OverUI over = H.Round (GameMode.BreakBomb, 2);
+		int reached = GameR.modeManager.getBombBreakModeLevel (1);
+		BreakBombModeManager.curSelectLevel = reached;
+		BreakBombModeManager.killedCount = 7;
+		BreakBombModeManager.headshots = 3;
+		GameManagerR.rewardCoins = 500;
+		int coins = H.Player.coins;
+		int kills = PlayerPrefs.GetInt ("P.kills");
+		PropR armor = GameR.propManager.getCurSelectedArmor ();
+		armor.setCount (2, false);
+		armor.setDamage (1, false);
+		Host.RunFrames (3.5f);
+		H.End (true, 6, 10);
+		Assert.Equal (GameState.QGAMEOVER, GameR.gameState);
+		Assert.Equal ("胜利!", over.result.text);
+		Assert.Equal (Color.green, over.result.color);
+		Assert.Equal ("7", over.kills.text);
+		Assert.Equal ("3", over.headShots.text);
+		Assert.Equal ("3", over.time.text);
+		Assert.Equal ("500", over.reward.text);
+		Assert.Equal ("关卡" + reached, over.level.text);
+		Assert.Equal (coins + 500, H.Player.coins);
+		Assert.Equal (kills + 7, PlayerPrefs.GetInt ("P.kills"));
+		Assert.Equal (reached + 1, GameR.modeManager.getBombBreakModeLevel (1));
+		Assert.Equal (reached + 1, BreakBombModeManager.curSelectLevel);
+		Assert.Equal (2, GameR.modeManager.getStars (GameMode.BreakBomb, 1, reached));
+		Assert.True (over.stars [1].activeSelf);
+		Assert.False (over.stars [2].activeSelf);
+		Assert.True (over.btns.activeSelf);
+		Assert.Equal (1, armor.getCount ());
+		Assert.Equal (GameState.QGAMEOVER, GameR.gameState);
+		Assert.False (H.Active ("Play/Rader"));
+
+		PlayerPrefs.store.Reload ();
+		Assert.Equal (reached + 1, new ModeManagerR ().getBombBreakModeLevel (1));
+	}
+
+	[Fact]
+	public void RoundResults_LossByTimeOrOtherwiseAndCompetitiveRecord ()
+	{
+		OverUI over = H.Round (GameMode.CompetitiveMode, 3);
+		PlayerRManager.player.getCTJ (3);
+		int wins = H.Player.CWin;
+		H.End (false, 0, 0, (int)EndOfGameReasons.timeBomb);
+		Assert.Equal ("时间到了", over.result.text);
+		Assert.Equal (Color.red, over.result.color);
+		over = H.Round (GameMode.CompetitiveMode, 3);
+		H.End (true, 0, 0, (int)EndOfGameReasons.playerDied);
+		PlayerRManager.player.getCTJ (3);
+		Assert.Equal (wins + 1, H.Player.CWin);
+		Assert.True (over.stars [0].activeSelf);
+		Assert.False (over.stars [1].activeSelf);
+		over = H.Round (GameMode.CompetitiveMode, 3);
+		H.End (false, 0, 0, (int)EndOfGameReasons.playerDied);
+		Assert.Equal ("失败", over.result.text);
+		Assert.Equal (Color.gray, over.result.color);
+	}
+
+	[Fact]
+	public void Stars_ThresholdsAndNeverLowered ()
+	{
+		H.Round (GameMode.HostageRescue, 4);
+		int level = GameR.modeManager.getHostageRescueModeLevel (3) + 1;
+		HostageRescueModeManager.curSelectLevel = level;
+		H.End (true, 8, 10);
+		Assert.Equal (3, GameR.modeManager.getStars (GameMode.HostageRescue, 3, level));
+		H.Round (GameMode.HostageRescue, 4);
+		HostageRescueModeManager.curSelectLevel = level;
+		H.End (true, 5, 10);
+		Assert.Equal (3, GameR.modeManager.getStars (GameMode.HostageRescue, 3, level));
+		H.Round (GameMode.HostageRescue, 4);
+		HostageRescueModeManager.curSelectLevel = level + 1;
+		H.End (true, 5, 10);
+		Assert.Equal (1, GameR.modeManager.getStars (GameMode.HostageRescue, 3, level + 1));
+		H.Round (GameMode.HostageRescue, 4);
+		HostageRescueModeManager.curSelectLevel = level + 2;
+		H.End (true, 0, 0);
+		Assert.Equal (3, GameR.modeManager.getStars (GameMode.HostageRescue, 3, level + 2));
+	}
+
+	[Fact]
+	public void LevelProgress_UnlocksOnlyWhenTheReachedLevelWasPlayed ()
+	{
+		H.Round (GameMode.BreakBomb, 5);
+		GameR.modeManager.setBombBreakModeLevel (4, 3);
+		BreakBombModeManager.curSelectLevel = 2;
+		H.End (true, 1, 1);
+		Assert.Equal (3, GameR.modeManager.getBombBreakModeLevel (4));
+		H.Round (GameMode.BreakBomb, 5);
+		BreakBombModeManager.curSelectLevel = 3;
+		H.End (false, 1, 1);
+		Assert.Equal (3, GameR.modeManager.getBombBreakModeLevel (4));
+		Assert.Equal (3, BreakBombModeManager.curSelectLevel);
+	}
+
+	[Fact]
+	public void ResultsButtons_RestartNextMenuAndCalls ()
+	{
+		H.Round (GameMode.BreakBomb, 1);
+		BreakBombModeManager.curSelectLevel = 1;
+		OverUI.playCount = 0;
+		H.End (true, 1, 1);
+		Assert.Equal (2, BreakBombModeManager.curSelectLevel);
+		GameObject before = Program.Find ("QOver");
+		H.Click ("bottom/RestartBtn");
+		Assert.Equal (1, BreakBombModeManager.curSelectLevel);
+		Assert.False (before);
+		Assert.Equal ("map1", SceneManager.GetActiveScene ().name);
+
+		Host.RunFrame ();
+		OverUI.playCount = 0;
+		H.End (false, 0, 1);
+		H.Click ("bottom/RestartBtn");
+		Assert.Equal (1, BreakBombModeManager.curSelectLevel);
+
+		Host.RunFrame ();
+		H.End (false, 0, 1);
+		H.Click ("bottom/WatchVideoNext");
+		Host.RunFrame ();
+		Assert.Equal (GameState.GAMEPLAY, GameR.gameState);
+		Assert.False (before);
+		OverUI.playCount = 0;
+		H.End (true, 1, 1);
+		Assert.Contains ("submitScore:", H.Log (() => H.Click ("bottom/RankBtn")));
+		AdsFromResume.bShowAdsFromResume = true;
+		H.Click ("bottom/ShareBtn");
+		Assert.False (AdsFromResume.bShowAdsFromResume);
+		int coins = H.Player.coins;
+		GameInterface.fr = -1;
+		H.Click ("bottom/GetFreeCoin");
+		Assert.Equal (coins + 2000, H.Player.coins);
+		H.Click ("bottom/NextLevelBtn");
+		Assert.Equal (2, BreakBombModeManager.curSelectLevel);
+		Host.RunFrame ();
+
+		H.End (false, 0, 1);
+		H.Click ("bottom/MenuBtn");
+		Assert.Equal (GameState.PROGRESS, GameR.gameState);
+		Assert.True (H.Active ("All/Progress"));
+		Host.RunFrames (0.5f);
+		Assert.Equal ("UI2", SceneManager.GetActiveScene ().name);
+	}
+
+	[Fact]
+	public void TrialGun_EquipsForOneRoundWithoutUnlocking ()
+	{
+		H.Menu ();
+		int main = H.Player.curSelectedMainGun;
+		H.Click ("Gift/TryGun");
+		Assert.Equal (GameState.TRYGUN, GameR.gameState);
+		string name = H.Label ("TryGun/Panel/Name");
+		int gun = Enumerable.Range (0, 8).First (i => GameR.weaponManager.GetWeapon (i).name == name);
+		Assert.False (GameR.weaponManager.GetWeapon (gun).active);
+		H.Click ("Panel/TryBtn");
+		Assert.False (H.Active ("TryGun/Panel"));
+		Assert.Equal (gun, H.Player.curSelectedMainGun);
+		Assert.Equal ((GUNS)main, TryGunManager.preMainGun);
+		Assert.False (GameR.weaponManager.GetWeapon (gun).active);
+
+		H.Round (GameMode.CompetitiveMode, 1);
+		OverUI.playCount = 1;
+		H.End (false, 0, 1);
+		Assert.Equal (main, H.Player.curSelectedMainGun);
+		GameObject before = Program.Find ("QOver");
+		H.Click ("bottom/RestartBtn");
+		Assert.Equal (GameState.TRYGUN, GameR.gameState);
+		Assert.True (before);
+		H.Click ("Panel/CloseBtn");
+		Assert.False (before);
+	}
+
+	[Fact]
+	public void Sounds_MenuMusicAmbientAndEffects ()
+	{
+		GameR.bSound = true;
+		H.Menu ();
+		GameObject games = GameObject.FindGameObjectWithTag ("Games");
+		GameSoundResR res = games.GetComponent<GameSoundResR> ();
+		AudioSource effects = games.GetComponents<AudioSource> () [0];
+		AudioSource music = games.GetComponents<AudioSource> () [1];
+		Assert.True (music.isPlaying);
+		Assert.Equal (res.menuSound, music.clip);
+		H.Click ("Top/weaponBtn");
+		Assert.Equal (res.buttonClick, effects.lastPlayed);
+		H.Click ("Btns/BuyBtn");
+		Assert.Equal (res.buyBullet, effects.lastPlayed);
+		H.Click ("Btns/EquipBtn");
+		Assert.Equal (res.equip, effects.lastPlayed);
+		H.Click ("List/WeaponW1");
+		Assert.Equal (res.buttonClick, effects.lastPlayed);
+		GameR.bSound = false;
+		Host.RunFrame ();
+		Assert.False (music.isPlaying);
+
+		GameR.bSound = true;
+		H.Round (GameMode.CompetitiveMode, 1);
+		GameSoundResPlayR play = GamePlayR.gameSoundResPlay;
+		AudioSource ambient = play.GetComponents<AudioSource> () [1];
+		Assert.True (ambient.isPlaying);
+		Assert.Contains (ambient.clip, play.surroundings2);
+		Host.RunFrames (6);
+		Assert.True (ambient.isPlaying);
+		H.End (true, 1, 1);
+		Assert.Equal (play.win, play.GetComponents<AudioSource> () [0].lastPlayed);
+		Assert.False (ambient.isPlaying);
+	}
+}
