@@ -247,7 +247,7 @@ public class ComponentTests
 				Host.RunFrame ();
 			}
 		});
-		Assert.Single (keys.Split ("NutDebug_ShowCurSencen").Skip1 ());
+		Assert.Equal (2, keys.Split ("NutDebug_ShowCurSencen").Length);
 
 		string png = Path.Combine (Application.persistentDataPath, "image.png");
 		byte[] header = new byte[24];
@@ -268,9 +268,4 @@ public class ComponentTests
 		Assert.Contains ("com.unity3d.player.UnityPlayer.currentActivity.u3dToJava_msg(hi)", phone);
 		Assert.Contains ("u3dToJava_exit()", phone);
 	}
-}
-
-static class Split
-{
-	public static string[] Skip1 (this string[] parts) { return parts [1..]; }
 }

@@ -214,4 +214,38 @@ public class RoundTests
 		Assert.Equal (play.win, play.GetComponents<AudioSource> () [0].lastPlayed);
 		Assert.False (ambient.isPlaying);
 	}
+
+	[Fact]
+	public void Progress_ReadBackAfterPlayerPrefsReload ()
+	{
+		H.Menu ();
+		WeaponR blt = GameR.weaponManager.GetWeapon (6);
+		H.Player.setCoins (4321);
+		blt.setActive (true, false);
+		blt.setClips (9, false);
+		blt.WatchedAds = 3;
+		GameR.weaponManager.EquipeGun (6);
+		GameR.mapManager.GetMapByIndex (4).setActive (true);
+		GameR.modeManager.setHostageRescueModeLevel (0, 6);
+		GameR.modeManager.setStars (GameMode.BreakBomb, 2, 4, 3);
+		GameR.modeManager.SetZombieModeLevel (5);
+		GameR.propManager.getCurSelectedGloves ().setCount (2, false);
+		PlayerPrefs.store.Reload ();
+		PlayerR player = new PlayerR ();
+		Assert.Equal (4321, player.coins);
+		Assert.Equal (6, player.curSelectedMainGun);
+		WeaponR saved = new WeaponManagerR ().GetWeapon (6);
+		Assert.True (saved.active);
+		Assert.Equal (9, saved.clips);
+		Assert.Equal (3, saved.WatchedAds);
+		Assert.True (new MapManagerR ().GetMapByIndex (4).active);
+		ModeManagerR modes = new ModeManagerR ();
+		Assert.Equal (6, modes.getHostageRescueModeLevel (0));
+		Assert.Equal (3, modes.getStars (GameMode.BreakBomb, 2, 4));
+		Assert.Equal (5, modes.zombieModeLevel);
+		Assert.Equal (2, new PropManagerR ().getCurSelectedGloves ().getCount ());
+		blt.setActive (false, false);
+		GameR.weaponManager.EquipeGun (0);
+		GameR.mapManager.GetMapByIndex (4).setActive (false);
+	}
 }

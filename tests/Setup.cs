@@ -15,7 +15,11 @@ static class H
 	[ModuleInitializer]
 	internal static void Init ()
 	{
-		Application.persistentDataPath = Path.Combine (Path.GetTempPath (), "fps-tests-" + Guid.NewGuid ());
+		string folder = Path.Combine (Path.GetTempPath (), "fps-tests-" + Guid.NewGuid ());
+		Application.persistentDataPath = folder;
+		AppDomain.CurrentDomain.ProcessExit += (sender, e) => {
+			if (Directory.Exists (folder)) Directory.Delete (folder, true);
+		};
 	}
 
 	public static PlayerR Player { get { return PlayerRManager.player; } }

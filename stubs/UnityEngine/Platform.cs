@@ -54,7 +54,7 @@ namespace UnityEngine
 		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
 		public static string unityVersion = "stand-in";
 		public static string version = "1.0";
-		public static string persistentDataPath = Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.ApplicationData), "unity3d", "fps");
+		public static string persistentDataPath = Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "unity3d", "fps");
 
 		public static int loadedLevel { get { return Host.activeScene.buildIndex; } }
 
