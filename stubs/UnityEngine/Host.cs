@@ -22,11 +22,12 @@ namespace UnityEngine
 		private static readonly Dictionary<(Type, string), MethodInfo[]> methods = new Dictionary<(Type, string), MethodInfo[]> ();
 		private static int pendingScene = -1;
 		private static bool loading;
+		private static int frameCount;
 		internal static Scene activeScene;
 
 		private class Invocation { public MonoBehaviour target; public string method; public float time; }
 
-		private class Routine { public MonoBehaviour owner; public IEnumerator body; public float until; }
+		private class Routine { public MonoBehaviour owner; public IEnumerator body; public float until; public int frame; }
 
 		public static string SceneName (int buildIndex)
 		{
@@ -111,6 +112,7 @@ namespace UnityEngine
 		/// then a scene switch that was asked for.</summary>
 		public static void RunFrame (float deltaTime = 1 / 30f)
 		{
+			frameCount++;
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
 			Time.realtimeSinceStartup += deltaTime;
@@ -181,7 +183,7 @@ namespace UnityEngine
 		private static bool Ready (Routine r, object wait)
 		{
 			AsyncOperation op = wait as AsyncOperation;
-			return op != null ? op.isDone : Time.time >= r.until;
+			return op != null ? op.isDone : wait is WaitForEndOfFrame || (frameCount > r.frame && Time.time >= r.until);
 		}
 
 		/// <summary>Runs a coroutine to its next yield; false when it has ended.</summary>
@@ -196,6 +198,7 @@ namespace UnityEngine
 			}
 			WaitForSeconds seconds = more ? r.body.Current as WaitForSeconds : null;
 			r.until = seconds != null ? Time.time + seconds.seconds : 0;
+			r.frame = frameCount;
 			return more;
 		}
 
