@@ -7,6 +7,7 @@ public class ShowMessage : MonoBehaviour
 {
 	public static ShowMessage msg;
 	public UILabel label;
+	private float hideTime;
 
 	void Awake ()
 	{
@@ -18,11 +19,14 @@ public class ShowMessage : MonoBehaviour
 	{
 		label.text = text;
 		label.gameObject.SetActive (true);
+		hideTime = Time.time + 2f;
 		Invoke ("HideMsg", 2f);
 	}
 
 	private void HideMsg ()
 	{
-		label.gameObject.SetActive (false);
+		if (Time.time >= hideTime) {
+			label.gameObject.SetActive (false);
+		}
 	}
 }
