@@ -60,9 +60,10 @@ public static class Program
 	public static IEnumerable<string> Look (string path)
 	{
 		GameObject top = Find (path);
+		int start = PathOf (top).Length - top.name.Length;
 		foreach (Transform t in top.GetComponentsInChildren<Transform> ()) {
 			UILabel label = t.GetComponent<UILabel> ();
-			yield return "  " + PathOf (t.gameObject).Substring (PathOf (top).Length - top.name.Length) + (label != null ? ": " + label.text : "");
+			yield return "  " + PathOf (t.gameObject).Substring (start) + (label != null ? ": " + label.text : "");
 		}
 	}
 

@@ -191,8 +191,6 @@ namespace UnityEngine
 
 		public bool isDone { get { return true; } }
 
-		public byte[] bytes { get { return data; } }
-
 		public Texture2D texture {
 			get {
 				Texture2D t = new Texture2D (8, 8);

@@ -268,10 +268,6 @@ namespace UnityEngine
 			if (newParent != null) newParent.children.Add (this);
 		}
 
-		public int childCount { get { return children.Count; } }
-
-		public Transform GetChild (int index) { return children [index]; }
-
 		public Vector3 position {
 			get { return parent == null ? localPosition : parent.position + parent.rotation * localPosition; }
 			set { localPosition = parent == null ? value : Quaternion.Inverse (parent.rotation) * (value - parent.position); }

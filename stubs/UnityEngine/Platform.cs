@@ -15,7 +15,7 @@ namespace UnityEngine
 		public static float realtimeSinceStartup { get; internal set; }
 	}
 
-	public enum KeyCode { None, Escape, D, P, S, Space, Return }
+	public enum KeyCode { None, Escape, D, P, S }
 
 	public static class Input
 	{
@@ -76,8 +76,6 @@ namespace UnityEngine
 	{
 		public static void Log (object message) { Console.WriteLine (message); }
 
-		public static void LogWarning (object message) { Console.WriteLine ("Warning: " + message); }
-
 		public static void LogError (object message) { Console.WriteLine ("Error: " + message); }
 
 		public static void LogException (Exception e) { Console.WriteLine (e.GetType ().Name + ": " + e.Message); }
@@ -123,8 +121,6 @@ namespace UnityEngine
 			return Values.TryGetValue (key, out v) && v is T ? (T)v : defaultValue;
 		}
 
-		public bool Has (string key) { return Values.ContainsKey (key); }
-
 		public void Set (string key, object value) { Values [key] = value; }
 
 		public void Save ()
@@ -149,7 +145,6 @@ namespace UnityEngine
 		public static void SetInt (string key, int value) { store.Set (key, value); }
 		public static float GetFloat (string key, float defaultValue = 0) { return store.Get (key, defaultValue); }
 		public static void SetFloat (string key, float value) { store.Set (key, value); }
-		public static bool HasKey (string key) { return store.Has (key); }
 		public static void Save () { store.Save (); }
 	}
 
