@@ -48,6 +48,7 @@ public class AdsManager {
 	}
 
 	public static void ShowRewardAds() {
+		GameInterface.fr = -1;
 		Debug.Log ("====>显示视频");
 		GameInterface.gameInterface.Reward ("");
 	}
