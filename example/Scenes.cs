@@ -6,17 +6,27 @@ using UnityEngine;
 /// </summary>
 public static class Scenes
 {
-	public static readonly string[] Guns = { "ak47", "mp5", "groza", "m16", "awp", "m249", "blt", "deagle" };
+	public static readonly string[] Guns = {
+		"ak47", "mp5", "groza", "m16", "awp", "m249", "blt", "deagle"
+	};
 
 	public static void Register ()
 	{
-		Host.SceneLoader = index => {
-			if (index == 0) Menu ();
-			else Play ();
-		};
+		Host.SceneLoader = Load;
 	}
 
-	/// <summary>The object at a path under a parent (a root when parent is null), made where missing.</summary>
+	static void Load (int index)
+	{
+		if (index == 0) {
+			Menu ();
+		} else {
+			Play ();
+		}
+	}
+
+	/// <summary>
+	/// The object at a path under a parent (a root when parent is null), made where missing.
+	/// </summary>
 	static Transform N (Transform parent, string path)
 	{
 		foreach (string part in path.Split ('/')) {
@@ -30,15 +40,25 @@ public static class Scenes
 		return parent;
 	}
 
-	static GameObject G (Transform parent, string path) { return N (parent, path).gameObject; }
+	static GameObject G (Transform parent, string path)
+	{
+		return N (parent, path).gameObject;
+	}
 
 	static T C<T> (Transform parent, string path) where T : Component
 	{
 		GameObject go = G (parent, path);
-		return go.GetComponent<T> () ?? go.AddComponent<T> ();
+		T component = go.GetComponent<T> ();
+		if (component == null) {
+			component = go.AddComponent<T> ();
+		}
+		return component;
 	}
 
-	static UILabel L (Transform parent, string path) { return C<UILabel> (parent, path); }
+	static UILabel L (Transform parent, string path)
+	{
+		return C<UILabel> (parent, path);
+	}
 
 	static GameObject B (Transform parent, string path, MonoBehaviour target, string method = "OnClick")
 	{
@@ -59,14 +79,43 @@ public static class Scenes
 		return AudioClip.Create (name, (int)(seconds * 44100), 1, 44100, false);
 	}
 
-	static T[] Each<T> (int count, System.Func<int, T> make)
+	/// <summary>
+	/// The objects at prefix + 1 .. count + suffix under a parent.
+	/// </summary>
+	static Transform[] Each (Transform parent, string prefix, int count, string suffix)
 	{
-		T[] items = new T[count];
-		for (int i = 0; i < count; i++) items [i] = make (i + 1);
+		Transform[] items = new Transform[count];
+		for (int i = 0; i < count; i++) {
+			items [i] = N (parent, prefix + (i + 1) + suffix);
+		}
 		return items;
 	}
 
-	/// <summary>The message line and the trial-gun offer, in both scenes.</summary>
+	/// <summary>
+	/// The labels at prefix + 1 .. count + suffix under a parent.
+	/// </summary>
+	static UILabel[] Labels (Transform parent, string prefix, int count, string suffix)
+	{
+		UILabel[] labels = new UILabel[count];
+		for (int i = 0; i < count; i++) {
+			labels [i] = L (parent, prefix + (i + 1) + suffix);
+		}
+		return labels;
+	}
+
+	/// <summary>
+	/// A progress bar, hidden until a load starts.
+	/// </summary>
+	static UISlider Progress (Transform parent, string path)
+	{
+		UISlider slider = C<UISlider> (parent, path);
+		slider.gameObject.SetActive (false);
+		return slider;
+	}
+
+	/// <summary>
+	/// The message line and the trial-gun offer, in both scenes.
+	/// </summary>
 	static void Common (Transform all)
 	{
 		C<ShowMessage> (all, "Message").label = L (all, "Message/Label");
@@ -91,20 +140,29 @@ public static class Scenes
 		Transform m = N (all, "Menu/Menu");
 		menu.menuFps1 = m.gameObject;
 		menu.exit = G (all, "Menu/ExitTip");
-		foreach (string b in new[] { "PlayBtn", "ShopBtn", "SettingBtn", "ExitBtn", "ShareBtn", "RateBtn", "Game1", "PrivateBtn", "GetFreeCoin", "bottom/MoreBtn" })
+		string[] menuButtons = {
+			"PlayBtn", "ShopBtn", "SettingBtn", "ExitBtn", "ShareBtn", "RateBtn", "Game1", "PrivateBtn",
+			"GetFreeCoin", "bottom/MoreBtn"
+		};
+		foreach (string b in menuButtons) {
 			B (m, b, menu);
+		}
 
 		Transform s = N (all, "Store/Store");
 		store.storeFps1 = s.gameObject;
 		G (s, "Game1");
-		foreach (string b in new[] { "weaponBtn", "ShopBtn", "LevelBtn", "SettingBtn", "rankBtn", "ExitBtn", "CoinsBtn" })
+		string[] tabs = {
+			"weaponBtn", "ShopBtn", "LevelBtn", "SettingBtn", "rankBtn", "ExitBtn", "CoinsBtn"
+		};
+		foreach (string b in tabs) {
 			B (s, "Top/" + b, store);
+		}
 		B (s, "Top/MapBtn", map, "ShowMap");
 		store.coins = L (s, "Top/Coins");
-		store.selectedTab = Each (5, i => N (s, "Top/Selected" + i));
+		store.selectedTab = Each (s, "Top/Selected", 5, "");
 		store.giftObj = G (s, "Top/Gift");
 		B (s, "Top/Gift/TryGun", store);
-		store.slider = C<UISlider> (s, "Progress");
+		store.slider = Progress (s, "Progress");
 
 		Transform w = N (s, "Wp");
 		store.wpFps1 = w.gameObject;
@@ -114,8 +172,10 @@ public static class Scenes
 		store.price = L (w, "Price");
 		store.clips = L (w, "Clips");
 		UIAtlas atlas = C<UIAtlas> (all, "Atlas");
-		foreach (string gun in new[] { "AK47", "MP5", "Groza", "M4A1", "AWP", "M249", "BLT", "Deagle" })
+		string[] sprites = { "AK47", "MP5", "Groza", "M4A1", "AWP", "M249", "BLT", "Deagle" };
+		foreach (string gun in sprites) {
 			atlas.spriteList.Add (new UISpriteData { name = "1" + gun, width = 256, height = 128 });
+		}
 		store.weapon = C<UISprite> (w, "Model/Weapon");
 		store.weapon.atlas = atlas;
 		store.weapon.width = 128;
@@ -137,14 +197,14 @@ public static class Scenes
 		L (w, "Btns/EquipBtn/Background/Label");
 		store.equip = L (w, "Btns/Equip").gameObject;
 		B (w, "Btns/WVFreeCoinsBtn", store);
-		store.wpList = Each (8, i => {
+		for (int i = 1; i <= 8; i++) {
 			Transform entry = B (w, "List/WeaponW" + i, store).transform;
 			L (entry, "Name");
 			L (entry, "Price/Price");
 			C<UISprite> (entry, "Sprite");
 			G (entry, "lock");
-			return entry;
-		});
+		}
+		store.wpList = Each (w, "List/WeaponW", 8, "");
 
 		Transform shop = N (s, "Shop");
 		store.shopFps1 = shop.gameObject;
@@ -164,21 +224,25 @@ public static class Scenes
 
 		Transform lv = N (s, "Level");
 		store.mapFps1 = lv.gameObject;
-		store.maps = Each (5, i => {
+		for (int i = 1; i <= 5; i++) {
 			B (lv, "Maps/mission0" + i, store);
 			L (lv, "Maps/mission0" + i + "/lock COIN/Result");
-			return N (lv, "Maps/mission0" + i + "/Selected");
-		});
-		store.selectModes = Each (3, i => N (lv, "Modes/Selected" + i));
-		foreach (string b in new[] { "01CompetitiveBtn", "02BreakBombBtn", "03RescueHostageBtn" })
+		}
+		store.maps = Each (lv, "Maps/mission0", 5, "/Selected");
+		store.selectModes = Each (lv, "Modes/Selected", 3, "");
+		string[] modes = { "01CompetitiveBtn", "02BreakBombBtn", "03RescueHostageBtn" };
+		foreach (string b in modes) {
 			B (lv, "Modes/" + b, store);
+		}
 		store.modeDesc = L (lv, "Modes/Desc");
 		store.level = N (lv, "Levels");
 		for (int i = 1; i <= 9; i++) {
 			Transform slot = B (store.level, "Level" + i, store).transform;
 			L (slot, "Num1");
 			C<UISprite> (slot, "Background");
-			for (int j = 1; j <= 3; j++) G (slot, "Stars" + j);
+			for (int j = 1; j <= 3; j++) {
+				G (slot, "Stars" + j);
+			}
 		}
 		store.lr = N (lv, "LR");
 		B (store.lr, "PreBtn", store);
@@ -195,17 +259,22 @@ public static class Scenes
 
 		Transform rank = N (s, "Rank");
 		store.rankFps1 = rank.gameObject;
-		store.levelModes = Each (4, i => L (rank, "Map" + i + "/LevelMode"));
-		store.customModes = Each (4, i => L (rank, "Map" + i + "/CustomMode"));
-		store.hostageModes = Each (4, i => L (rank, "Map" + i + "/HostageMode"));
-		for (int i = 1; i <= 4; i++)
-			for (int j = 1; j <= 3; j++) B (rank, "Map" + i + "/Map1Mode" + j, store);
+		store.levelModes = Labels (rank, "Map", 4, "/LevelMode");
+		store.customModes = Labels (rank, "Map", 4, "/CustomMode");
+		store.hostageModes = Labels (rank, "Map", 4, "/HostageMode");
+		for (int i = 1; i <= 4; i++) {
+			for (int j = 1; j <= 3; j++) {
+				B (rank, "Map" + i + "/Map1Mode" + j, store);
+			}
+		}
 		B (rank, "ACBtn", store);
 		s.gameObject.SetActive (false);
 
 		Transform mapPanel = N (all, "Map");
 		map.mapFps1 = mapPanel.gameObject;
-		for (int i = 1; i <= 4; i++) B (mapPanel, "Map" + i, map);
+		for (int i = 1; i <= 4; i++) {
+			B (mapPanel, "Map" + i, map);
+		}
 
 		Transform ex = N (all, "Exit");
 		exit.exitFps1 = ex.gameObject;
@@ -214,7 +283,9 @@ public static class Scenes
 		exit.ts.duration = 0.3f;
 		exit.exit = B (ex, "Frame/Exit", exit);
 		exit.rate = B (ex, "Frame/Rate", exit);
-		foreach (string b in new[] { "Close", "Game1", "Game2" }) B (ex, "Frame/" + b, exit);
+		foreach (string b in new string[] { "Close", "Game1", "Game2" }) {
+			B (ex, "Frame/" + b, exit);
+		}
 
 		Transform li = N (all, "LevelInfo");
 		info.levelInfo = li.gameObject;
@@ -222,7 +293,7 @@ public static class Scenes
 		info.task2 = L (li, "Task2");
 		B (li, "PlayBtn", info);
 		B (li, "CloseBtn", info);
-		info.slider = C<UISlider> (all, "LevelInfoProgress");
+		info.slider = Progress (all, "LevelInfoProgress");
 
 		Common (all);
 		GameObject games = G (null, "Games");
@@ -260,21 +331,31 @@ public static class Scenes
 		over.levelObj = G (q, "center/Level");
 		over.level = L (q, "center/Level/Label");
 		over.starBg = G (q, "center/UI_frame00/Star/Bg");
-		over.stars = Each (3, i => G (q, "center/UI_frame00/Star/Star" + i));
+		over.stars = new GameObject[3];
+		for (int i = 0; i < 3; i++) {
+			over.stars [i] = G (q, "center/UI_frame00/Star/Star" + (i + 1));
+		}
 		over.btns = G (q, "bottom");
-		foreach (string b in new[] { "RestartBtn", "MenuBtn", "WatchVideoNext", "NextLevelBtn", "RateBtn", "ShareBtn", "RankBtn", "Game1", "GetFreeCoin" }) {
+		string[] overButtons = {
+			"RestartBtn", "MenuBtn", "WatchVideoNext", "NextLevelBtn", "RateBtn", "ShareBtn", "RankBtn",
+			"Game1", "GetFreeCoin"
+		};
+		foreach (string b in overButtons) {
 			C<BtnClick> (q, "bottom/" + b);
 			B (q, "bottom/" + b, over, "ResponseQOverBtn");
 		}
 		over.nextLevelBtn = G (q, "bottom/NextLevelBtn");
-		over.slider = C<UISlider> (all, "Progress");
+		over.slider = Progress (all, "Progress");
 
 		ResultDisplay result = C<ResultDisplay> (all, "ResultDisplay");
 		result.resultPanel = G (all, "ResultDisplay/Panel");
 		result.resultLabel = L (all, "ResultDisplay/Panel/Label");
 
 		GameSoundResPlayR sounds = C<GameSoundResPlayR> (root, "Sound");
-		sounds.surroundings2 = Each (3, i => Clip ("surroundings" + i, 5));
+		sounds.surroundings2 = new AudioClip[3];
+		for (int i = 0; i < 3; i++) {
+			sounds.surroundings2 [i] = Clip ("surroundings" + (i + 1), 5);
+		}
 		sounds.win = Clip ("win", 2);
 		sounds.lose = Clip ("lose", 2);
 		C<GameSoundManagerPlay> (root, "Sound");

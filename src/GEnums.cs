@@ -40,8 +40,6 @@ public enum GameState
 }
 public enum EndOfGameReasons
 {
-    killedAll,
-    playerDied,
     timeBomb
 }
 public enum GUNS

@@ -5,11 +5,11 @@ public class MapManagerR
 {
 	public int curMapIndex = 1;
 	private MapR[] maps = new MapR[] {
-		new MapR (0, "mission01", 0),
-		new MapR (1, "mission02", 0),
-		new MapR (2, "mission03", 2000),
-		new MapR (3, "mission04", 3000),
-		new MapR (4, "mission05", 5000)
+		new MapR (0, 0),
+		new MapR (1, 0),
+		new MapR (2, 2000),
+		new MapR (3, 3000),
+		new MapR (4, 5000)
 	};
 
 	public MapR GetMapByIndex (int i)

@@ -6,14 +6,12 @@ using UnityEngine;
 public class MapR
 {
 	public int id;
-	public string name;
 	public int price;
 	public bool active;
 
-	public MapR (int id, string name, int price)
+	public MapR (int id, int price)
 	{
 		this.id = id;
-		this.name = name;
 		this.price = price;
 		active = PlayerPrefs.GetInt ("M" + id + ".active", price == 0 ? 1 : 0) == 1;
 	}

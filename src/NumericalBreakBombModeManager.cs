@@ -1,5 +1,6 @@
 /// <summary>
-/// What each bomb-breaking level asks for: one more bomb every three levels, two more gangsters a level.
+/// What each bomb-breaking level asks for: one more bomb every three levels, two more gangsters
+/// a level.
 /// </summary>
 public class NumericalBreakBombModeManager
 {

@@ -1,5 +1,6 @@
 /// <summary>
-/// What each hostage level asks for: one more hostage every three levels, two more gangsters a level.
+/// What each hostage level asks for: one more hostage every three levels, two more gangsters a
+/// level.
 /// </summary>
 public class NumericalHostageRescueModeManager
 {

@@ -41,6 +41,7 @@ public class WeaponManagerR
 
 	public bool CheckCurGunEquiped (int i)
 	{
-		return PlayerRManager.player.curSelectedMainGun == i || PlayerRManager.player.curSelectedSubGun == i;
+		PlayerR player = PlayerRManager.player;
+		return player.curSelectedMainGun == i || player.curSelectedSubGun == i;
 	}
 }

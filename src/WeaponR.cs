@@ -19,7 +19,8 @@ public class WeaponR
 	public float shootingInterval;
 	private int watchedAds;
 
-	public WeaponR (int id, string name, int attackPower, int FRATES, int clipPrice, int price, int payPrice, int watchAds, bool active)
+	public WeaponR (int id, string name, int attackPower, int FRATES, int clipPrice, int price,
+		int payPrice, int watchAds, bool active)
 	{
 		this.id = id;
 		this.name = name;
@@ -35,9 +36,14 @@ public class WeaponR
 		watchedAds = PlayerPrefs.GetInt ("W" + id + ".watchedAds");
 	}
 
-	public int WatchedAds {
-		get { return watchedAds; }
-		set {
+	public int WatchedAds
+	{
+		get
+		{
+			return watchedAds;
+		}
+		set
+		{
 			watchedAds = value;
 			PlayerPrefs.SetInt ("W" + id + ".watchedAds", value);
 			PlayerPrefs.Save ();

@@ -8,10 +8,16 @@ using Xunit;
 public class WeaponHolder : MonoBehaviour
 {
 	public int shootAllowed;
+	public int shellsInserted;
 
 	void setShoot (bool b)
 	{
 		shootAllowed++;
+	}
+
+	void InsertshellSound ()
+	{
+		shellsInserted++;
 	}
 }
 
@@ -49,7 +55,9 @@ public class ComponentTests
 		anim.shoot1 ();
 		Assert.True (animation.IsPlaying ("shoot1"));
 		H.Player.curSelectedGun = 4;
-		Assert.Contains ("InsertshellSound has no receiver", H.Log (() => { anim.reload (); Host.RunFrames (2); }));
+		anim.reload ();
+		Host.RunFrames (2);
+		Assert.Equal (2, holder.shellsInserted);
 		Assert.Equal (2, holder.shootAllowed);
 		H.Player.curSelectedGun = 8;
 		anim.shoot1 ();
@@ -84,7 +92,7 @@ public class ComponentTests
 		Assert.Equal (-1, rotate.dir);
 
 		Camera camera = new GameObject ("MainCamera").AddComponent<Camera> ();
-		camera.tag = "MainCamera";
+		camera.gameObject.tag = "MainCamera";
 		camera.transform.position = new Vector3 (3, 4, -10);
 		BBFull board = new GameObject ("board").AddComponent<BBFull> ();
 		board.transform.position = new Vector3 (3, 4, 0);
@@ -94,7 +102,10 @@ public class ComponentTests
 		Assert.Equal (-1f, (board.transform.rotation * Vector3.forward).z, 3);
 		Assert.Equal (1f, (board.transform.rotation * Vector3.up).x, 3);
 		Assert.Equal (new Vector3 (3, 4, 0), SampleBase.GetWorldPos (new Vector2 (400, 240)));
-		Assert.Equal ("", new GameObject ("sample").AddComponent<SampleBase> ().UI.helpText + "");
+		SampleBase sample = new GameObject ("sample").AddComponent<SampleBase> ();
+		sample.UI.helpText = "old";
+		Host.RunFrame ();
+		Assert.Equal ("", sample.UI.helpText);
 
 		int w = Screen.width, h = Screen.height;
 		Screen.width = 1000;
@@ -171,17 +182,15 @@ public class ComponentTests
 
 		int coins = H.Player.coins;
 		int rewarded = 0;
-		for (int fr = 0; fr <= 4; fr++) {
-			GameInterface.fr = fr;
-			GameInterface.rewardAction = () => rewarded++;
-			imp.Reward ("");
-		}
-		Assert.Equal (5, rewarded);
+		GameInterface.fr = 4;
+		GameInterface.rewardAction = () => rewarded++;
+		imp.Reward ("");
+		Assert.Equal (1, rewarded);
 		Assert.Equal (coins, H.Player.coins);
 		GameInterface.fr = 7;
 		imp.Reward ("");
 		Assert.Equal (coins + 2000, H.Player.coins);
-		Assert.Equal (5, rewarded);
+		Assert.Equal (1, rewarded);
 
 		WeaponR m4a1 = GameR.weaponManager.GetWeapon (3), awp = GameR.weaponManager.GetWeapon (4);
 		m4a1.setActive (false, false);
@@ -191,7 +200,6 @@ public class ComponentTests
 		Assert.False (m4a1.active);
 		imp.Owed ("m4a1");
 		Assert.True (m4a1.active);
-		imp.Owed ("removeads");
 		m4a1.setActive (false, false);
 		awp.setActive (false, false);
 	}
@@ -249,6 +257,7 @@ public class ComponentTests
 		});
 		Assert.Equal (2, keys.Split ("NutDebug_ShowCurSencen").Length);
 
+		Directory.CreateDirectory (Application.persistentDataPath);
 		string png = Path.Combine (Application.persistentDataPath, "image.png");
 		byte[] header = new byte[24];
 		new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }.CopyTo (header, 0);

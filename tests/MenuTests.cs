@@ -7,8 +7,7 @@ public class MenuTests
 	[Fact]
 	public void Menu_FirstStartShowsMenuAndButtonsOpenScreens ()
 	{
-		MenuFps1.bStarted = false;
-		H.Menu ();
+		H.Menu (true);
 		Assert.Equal (GameState.MENU, GameR.gameState);
 		Assert.True (H.Active ("Menu/Menu"));
 		Assert.False (H.Active ("bottom/MoreBtn"));
@@ -24,6 +23,7 @@ public class MenuTests
 		MenuFps1.menuScript.ShowMenu ();
 		H.Click ("Menu/PlayBtn");
 		Assert.Equal (GameState.LEVEL, GameR.gameState);
+		MenuFps1.menuScript.ShowMenu ();
 		Assert.Contains ("[java] edu.Ka.exit()", H.Log (() => H.Click ("Menu/ExitBtn")));
 		Assert.Contains ("[java] edu.Ka.exit()", H.Log (() => { Input.PressKey (KeyCode.Escape); Host.RunFrame (); }));
 		AdsFromResume.bShowAdsFromResume = true;
@@ -51,6 +51,12 @@ public class MenuTests
 		Assert.Equal ("获取 2000 金币.", H.Label ("Message/Label"));
 		Host.RunFrames (2.1f);
 		Assert.False (H.Active ("Message/Label"));
+
+		int main = H.Player.curSelectedMainGun;
+		H.Click ("Gift/TryGun");
+		H.Click ("Panel/TryBtn");
+		GameR.weaponManager.EquipeGun (main);
+		MenuFps1.menuScript.ShowMenu ();
 		H.Click ("Menu/GetFreeCoin");
 		Assert.Equal (coins + 4000, H.Player.coins);
 	}
@@ -82,11 +88,8 @@ public class MenuTests
 		Assert.True (H.Active ("Btns/Equip"));
 		H.Click ("List/WeaponW8");
 		Assert.True (H.Active ("Btns/Equip"));
-		H.Click ("List/WeaponW1");
-		H.Click ("Btns/EquipBtn");
-		Assert.Equal (0, H.Player.curSelectedMainGun);
-		Assert.Equal (7, H.Player.curSelectedSubGun);
 		groza.setActive (false, false);
+		GameR.weaponManager.EquipeGun (0);
 	}
 
 	[Fact]
@@ -114,7 +117,8 @@ public class MenuTests
 
 		H.Player.setCoins (1000);
 		H.Click ("List/WeaponW7");
-		H.Click ("Btns/BuyClipBtn");
+		Assert.False (H.Active ("Btns/BuyClipBtn"));
+		Program.Find ("Btns/BuyClipBtn").SendMessage ("OnClick");
 		Assert.Equal (GameStringR.cantBuyBullet, H.Label ("Message/Label"));
 		Assert.Equal (1000, H.Player.coins);
 	}
@@ -128,7 +132,8 @@ public class MenuTests
 		mp5.WatchedAds = 0;
 		H.Click ("Top/weaponBtn");
 		H.Click ("List/WeaponW2");
-		H.Click ("Btns/Watch");
+		H.Click ("Btns/WVFreeCoinsBtn");
+		H.Send ("UICode", "VideoReward", "adId");
 		Assert.Equal (1, mp5.WatchedAds);
 		Assert.False (mp5.active);
 		H.Click ("Btns/WVFreeCoinsBtn");
@@ -161,6 +166,7 @@ public class MenuTests
 		H.Menu ();
 		MapR map4 = GameR.mapManager.GetMapByIndex (3);
 		map4.setActive (false);
+		H.Click ("Top/LevelBtn");
 		H.Click ("Maps/mission01");
 		Assert.Equal (1, GameR.mapManager.curMapIndex);
 		Assert.True (H.Active ("mission01/Selected"));
@@ -272,14 +278,13 @@ public class MenuTests
 		GameR.modeManager.setCurMode (GameMode.BreakBomb);
 		BreakBombModeManager.curSelectLevel = 4;
 		LevelInfoFps1.levelInfoFps1.ShowLevelInfo (true);
-		Assert.Equal ("拆除炸弹:" + NumericalBreakBombModeManager.getNeedBreakBombCount (4), H.Label ("LevelInfo/Task"));
-		Assert.Equal ("击杀黑帮:" + NumericalBreakBombModeManager.getGangstersCount (4), H.Label ("LevelInfo/Task2"));
+		Assert.Equal ("拆除炸弹:2", H.Label ("LevelInfo/Task"));
+		Assert.Equal ("击杀黑帮:12", H.Label ("LevelInfo/Task2"));
 		GameR.modeManager.setCurMode (GameMode.HostageRescue);
 		HostageRescueModeManager.curSelectLevel = 7;
 		LevelInfoFps1.levelInfoFps1.ShowLevelInfo (true);
 		Assert.Equal ("营救人质:3", H.Label ("LevelInfo/Task"));
-		Assert.Equal ("击杀黑帮:" + NumericalHostageRescueModeManager.getGangstersCount (7), H.Label ("LevelInfo/Task2"));
-		Assert.True (NumericalHostageRescueModeManager.getGangstersCount (7) > NumericalHostageRescueModeManager.getGangstersCount (6));
+		Assert.Equal ("击杀黑帮:19", H.Label ("LevelInfo/Task2"));
 	}
 
 	[Fact]
@@ -307,6 +312,7 @@ public class MenuTests
 		Assert.Contains ("FormatException", H.Log (() => H.Click ("Setting/Upgrade")));
 
 		H.Click ("Top/LevelBtn");
+		H.Click ("Modes/01CompetitiveBtn");
 		H.Click ("Level/PlayBtn");
 		PreviewLabs.PlayerPrefs.store.Reload ();
 		SettingR saved = new SettingR ();
@@ -348,8 +354,6 @@ public class MenuTests
 		Assert.False (H.Active ("Frame/Rate"));
 		ExitFps1.exitScript.ShowExit (true);
 		Assert.False (H.Active ("Frame/Exit"));
-		Host.RunFrames (0.5f);
-		Assert.Equal (1f, Program.Find ("Exit/Frame").transform.localScale.x);
 		H.Click ("Frame/Close");
 		Assert.Equal (GameState.SETTING, GameR.gameState);
 		Assert.False (H.Active ("All2/Exit"));

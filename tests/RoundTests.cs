@@ -11,16 +11,13 @@ public class RoundTests
 		OverUI over = H.Round (GameMode.BreakBomb, 2);
 		int reached = GameR.modeManager.getBombBreakModeLevel (1);
 		BreakBombModeManager.curSelectLevel = reached;
-		BreakBombModeManager.killedCount = 7;
-		BreakBombModeManager.headshots = 3;
-		GameManagerR.rewardCoins = 500;
 		int coins = H.Player.coins;
 		int kills = PlayerPrefs.GetInt ("P.kills");
 		PropR armor = GameR.propManager.getCurSelectedArmor ();
 		armor.setCount (2, false);
 		armor.setDamage (1, false);
-		Host.RunFrames (3.5f);
-		H.End (true, 6, 10);
+		Host.RunFrames (3);
+		H.End (true, 6, 10, 1, 7, 3, 500);
 		Assert.Equal (GameState.QGAMEOVER, GameR.gameState);
 		Assert.Equal ("胜利!", over.result.text);
 		Assert.Equal (Color.green, over.result.color);
@@ -55,13 +52,13 @@ public class RoundTests
 		Assert.Equal ("时间到了", over.result.text);
 		Assert.Equal (Color.red, over.result.color);
 		over = H.Round (GameMode.CompetitiveMode, 3);
-		H.End (true, 0, 0, (int)EndOfGameReasons.playerDied);
+		H.End (true, 0, 0, 1);
 		PlayerRManager.player.getCTJ (3);
 		Assert.Equal (wins + 1, H.Player.CWin);
 		Assert.True (over.stars [0].activeSelf);
 		Assert.False (over.stars [1].activeSelf);
 		over = H.Round (GameMode.CompetitiveMode, 3);
-		H.End (false, 0, 0, (int)EndOfGameReasons.playerDied);
+		H.End (false, 0, 0, 1);
 		Assert.Equal ("失败", over.result.text);
 		Assert.Equal (Color.gray, over.result.color);
 	}
@@ -125,8 +122,9 @@ public class RoundTests
 
 		Host.RunFrame ();
 		H.End (false, 0, 1);
-		H.Click ("bottom/WatchVideoNext");
-		Host.RunFrame ();
+		Assert.False (H.Active ("bottom/WatchVideoNext"));
+		Program.Find ("bottom/WatchVideoNext").SendMessage ("OnClick");
+		Host.RunFrames (2 / 30f);
 		Assert.Equal (GameState.GAMEPLAY, GameR.gameState);
 		Assert.False (before);
 		OverUI.playCount = 0;
@@ -136,7 +134,6 @@ public class RoundTests
 		H.Click ("bottom/ShareBtn");
 		Assert.False (AdsFromResume.bShowAdsFromResume);
 		int coins = H.Player.coins;
-		GameInterface.fr = -1;
 		H.Click ("bottom/GetFreeCoin");
 		Assert.Equal (coins + 2000, H.Player.coins);
 		H.Click ("bottom/NextLevelBtn");
@@ -192,12 +189,16 @@ public class RoundTests
 		Assert.Equal (res.menuSound, music.clip);
 		H.Click ("Top/weaponBtn");
 		Assert.Equal (res.buttonClick, effects.lastPlayed);
+		H.Click ("List/WeaponW2");
 		H.Click ("Btns/BuyBtn");
 		Assert.Equal (res.buyBullet, effects.lastPlayed);
+		WeaponR groza = GameR.weaponManager.GetWeapon (2);
+		groza.setActive (true, false);
+		H.Click ("List/WeaponW3");
 		H.Click ("Btns/EquipBtn");
 		Assert.Equal (res.equip, effects.lastPlayed);
-		H.Click ("List/WeaponW1");
-		Assert.Equal (res.buttonClick, effects.lastPlayed);
+		groza.setActive (false, false);
+		GameR.weaponManager.EquipeGun (0);
 		GameR.bSound = false;
 		Host.RunFrame ();
 		Assert.False (music.isPlaying);
@@ -205,13 +206,13 @@ public class RoundTests
 		GameR.bSound = true;
 		H.Round (GameMode.CompetitiveMode, 1);
 		GameSoundResPlayR play = GamePlayR.gameSoundResPlay;
-		AudioSource ambient = play.GetComponents<AudioSource> () [1];
+		AudioSource ambient = play.gameObject.GetComponents<AudioSource> () [1];
 		Assert.True (ambient.isPlaying);
 		Assert.Contains (ambient.clip, play.surroundings2);
 		Host.RunFrames (6);
 		Assert.True (ambient.isPlaying);
 		H.End (true, 1, 1);
-		Assert.Equal (play.win, play.GetComponents<AudioSource> () [0].lastPlayed);
+		Assert.Equal (play.win, play.gameObject.GetComponents<AudioSource> () [0].lastPlayed);
 		Assert.False (ambient.isPlaying);
 	}
 

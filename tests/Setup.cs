@@ -24,8 +24,10 @@ static class H
 
 	public static PlayerR Player { get { return PlayerRManager.player; } }
 
-	public static void Menu ()
+	/// <summary>The menu scene: on the first start the menu, else the weapon or level screen.</summary>
+	public static void Menu (bool firstStart = false)
 	{
+		MenuFps1.bStarted = !firstStart;
 		Program.Start ();
 		Host.RunFrame ();
 	}
@@ -42,13 +44,10 @@ static class H
 		return OverUI.overUIScript;
 	}
 
-	/// <summary>Ends the round with the counters set as play would leave them.</summary>
-	public static void End (bool win, int hits, int shots, int reason = 0)
+	/// <summary>Ends the round through the host's end command, then lets the results show.</summary>
+	public static void End (bool win, int hits, int shots, int reason = 1, int kills = 0, int headshots = 0, int coins = 0)
 	{
-		GameR.gameManager.bWin = win;
-		Player.shoothited = hits;
-		Player.shootCount = shots;
-		OverUI.overUIScript.ShowGameOver (reason);
+		Program.Run ("end " + (win ? "won " : "lost ") + reason + " " + kills + " " + headshots + " " + hits + " " + shots + " " + coins);
 		Host.RunFrames (5);
 	}
 

@@ -1,4 +1,4 @@
-// Replacement for the FingerGestures sample UI that SampleBase requires: it only holds the help text.
+// Replacement for the FingerGestures sample UI that SampleBase requires: it holds the help text.
 using UnityEngine;
 
 public class SampleUI : MonoBehaviour

@@ -1,7 +1,6 @@
 // Replacement for the NGUI widgets that the scripts use (labels, sprites, atlas, buttons, sliders,
-// scale tween), written from their callers: no drawing, only the state and the events.
+// scale tween): no drawing, only the state and the events.
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour
@@ -10,7 +9,13 @@ public class UIWidget : MonoBehaviour
 	public int width = 100;
 	public int height = 100;
 
-	public Vector2 localSize { get { return new Vector2 (width, height); } }
+	public Vector2 localSize
+	{
+		get
+		{
+			return new Vector2 (width, height);
+		}
+	}
 }
 
 public class UILabel : UIWidget
@@ -31,7 +36,12 @@ public class UIAtlas : MonoBehaviour
 
 	public UISpriteData GetSprite (string name)
 	{
-		return spriteList.FirstOrDefault (s => s.name == name);
+		foreach (UISpriteData s in spriteList) {
+			if (s.name == name) {
+				return s;
+			}
+		}
+		return null;
 	}
 }
 
@@ -41,7 +51,9 @@ public class UISprite : UIWidget
 	public string spriteName;
 }
 
-/// <summary>A method of a component to call by name.</summary>
+/// <summary>
+/// A method of a component to call by name.
+/// </summary>
 public class EventDelegate
 {
 	public MonoBehaviour target;
@@ -55,20 +67,26 @@ public class EventDelegate
 
 	public bool Execute ()
 	{
-		if (!target) return false;
+		if (!target) {
+			return false;
+		}
 		Host.Invoke (target, methodName);
 		return true;
 	}
 
 	public static void Execute (List<EventDelegate> list)
 	{
-		foreach (EventDelegate d in list.ToArray ()) d.Execute ();
+		foreach (EventDelegate d in list.ToArray ()) {
+			d.Execute ();
+		}
 	}
 }
 
 public class UIButton : MonoBehaviour
 {
-	/// <summary>The button whose OnClick is running.</summary>
+	/// <summary>
+	/// The button whose OnClick is running.
+	/// </summary>
 	public static UIButton current;
 	public List<EventDelegate> onClick = new List<EventDelegate> ();
 
@@ -88,12 +106,21 @@ public class UISlider : UIWidget
 	public List<EventDelegate> onChange = new List<EventDelegate> ();
 	private float sliderValue;
 
-	/// <summary>From 0 to 1; a new value runs onChange.</summary>
-	public float value {
-		get { return sliderValue; }
-		set {
+	/// <summary>
+	/// From 0 to 1; a new value runs onChange.
+	/// </summary>
+	public float value
+	{
+		get
+		{
+			return sliderValue;
+		}
+		set
+		{
 			float v = System.Math.Clamp (value, 0f, 1f);
-			if (v == sliderValue) return;
+			if (v == sliderValue) {
+				return;
+			}
 			sliderValue = v;
 			EventDelegate.Execute (onChange);
 		}
@@ -119,9 +146,13 @@ public class TweenScale : MonoBehaviour
 
 	void Update ()
 	{
-		if (startTime < 0) return;
+		if (startTime < 0) {
+			return;
+		}
 		float t = duration > 0 ? (Time.time - startTime) / duration : 1;
 		transform.localScale = Vector3.Lerp (from, to, t);
-		if (t >= 1) startTime = -1;
+		if (t >= 1) {
+			startTime = -1;
+		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Play Games bridge: it writes a line naming the achievement instead of unlocking it.
+// Stand-in for the Play Games bridge: it writes a line naming the achievement, unlocking nothing.
 using UnityEngine;
 
 public static class U3dCall

@@ -1,5 +1,5 @@
-// Replacement for PreviewLabs.PlayerPrefs, written from its callers: bools and floats kept in
-// memory and written by Flush to their own file in Application.persistentDataPath.
+// Replacement for PreviewLabs.PlayerPrefs: bools and floats kept in memory and written by Flush to
+// their own file in Application.persistentDataPath.
 using UnityEngine;
 
 namespace PreviewLabs
@@ -8,10 +8,29 @@ namespace PreviewLabs
 	{
 		public static readonly PrefsStore store = new PrefsStore ("previewlabs-prefs.txt");
 
-		public static bool GetBool (string key, bool defaultValue) { return store.Get (key, defaultValue); }
-		public static void SetBool (string key, bool value) { store.Set (key, value); }
-		public static float GetFloat (string key, float defaultValue) { return store.Get (key, defaultValue); }
-		public static void SetFloat (string key, float value) { store.Set (key, value); }
-		public static void Flush () { store.Save (); }
+		public static bool GetBool (string key, bool defaultValue)
+		{
+			return store.Get (key, defaultValue);
+		}
+
+		public static void SetBool (string key, bool value)
+		{
+			store.Set (key, value);
+		}
+
+		public static float GetFloat (string key, float defaultValue)
+		{
+			return store.Get (key, defaultValue);
+		}
+
+		public static void SetFloat (string key, float value)
+		{
+			store.Set (key, value);
+		}
+
+		public static void Flush ()
+		{
+			store.Save ();
+		}
 	}
 }

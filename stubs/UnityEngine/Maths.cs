@@ -7,55 +7,133 @@ namespace UnityEngine
 	{
 		public float x, y;
 
-		public Vector2 (float x, float y) { this.x = x; this.y = y; }
+		public Vector2 (float x, float y)
+		{
+			this.x = x;
+			this.y = y;
+		}
 
-		public static implicit operator Vector3 (Vector2 v) { return new Vector3 (v.x, v.y, 0); }
-
-		public static implicit operator Vector2 (Vector3 v) { return new Vector2 (v.x, v.y); }
-
-		public override string ToString () { return "(" + x.ToString ("0.0") + ", " + y.ToString ("0.0") + ")"; }
+		public static implicit operator Vector3 (Vector2 v)
+		{
+			return new Vector3 (v.x, v.y, 0);
+		}
 	}
 
 	public struct Vector3
 	{
 		public float x, y, z;
 
-		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+		public Vector3 (float x, float y, float z)
+		{
+			this.x = x;
+			this.y = y;
+			this.z = z;
+		}
 
-		public static Vector3 zero { get { return new Vector3 (0, 0, 0); } }
-		public static Vector3 one { get { return new Vector3 (1, 1, 1); } }
-		public static Vector3 forward { get { return new Vector3 (0, 0, 1); } }
-		public static Vector3 up { get { return new Vector3 (0, 1, 0); } }
+		public static Vector3 zero
+		{
+			get
+			{
+				return new Vector3 (0, 0, 0);
+			}
+		}
 
-		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y + z * z); } }
+		public static Vector3 one
+		{
+			get
+			{
+				return new Vector3 (1, 1, 1);
+			}
+		}
 
-		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
+		public static Vector3 forward
+		{
+			get
+			{
+				return new Vector3 (0, 0, 1);
+			}
+		}
 
-		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
-		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
-		public static Vector3 operator * (Vector3 a, float d) { return new Vector3 (a.x * d, a.y * d, a.z * d); }
-		public static Vector3 operator * (float d, Vector3 a) { return a * d; }
-		public static Vector3 operator / (Vector3 a, float d) { return new Vector3 (a.x / d, a.y / d, a.z / d); }
+		public static Vector3 up
+		{
+			get
+			{
+				return new Vector3 (0, 1, 0);
+			}
+		}
 
-		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
+		public float magnitude
+		{
+			get
+			{
+				return (float)Math.Sqrt (x * x + y * y + z * z);
+			}
+		}
 
-		public static Vector3 Lerp (Vector3 a, Vector3 b, float t) { return a + (b - a) * Math.Clamp (t, 0, 1); }
+		public Vector3 normalized
+		{
+			get
+			{
+				float m = magnitude;
+				return m > 1e-5f ? this / m : zero;
+			}
+		}
+
+		public static Vector3 operator + (Vector3 a, Vector3 b)
+		{
+			return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z);
+		}
+
+		public static Vector3 operator - (Vector3 a, Vector3 b)
+		{
+			return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z);
+		}
+
+		public static Vector3 operator * (Vector3 a, float d)
+		{
+			return new Vector3 (a.x * d, a.y * d, a.z * d);
+		}
+
+		public static Vector3 operator / (Vector3 a, float d)
+		{
+			return new Vector3 (a.x / d, a.y / d, a.z / d);
+		}
+
+		public static float Distance (Vector3 a, Vector3 b)
+		{
+			return (a - b).magnitude;
+		}
+
+		public static Vector3 Lerp (Vector3 a, Vector3 b, float t)
+		{
+			return a + (b - a) * Math.Clamp (t, 0, 1);
+		}
 
 		public static Vector3 Cross (Vector3 a, Vector3 b)
 		{
 			return new Vector3 (a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		}
-
-		public override string ToString () { return "(" + x.ToString ("0.0") + ", " + y.ToString ("0.0") + ", " + z.ToString ("0.0") + ")"; }
 	}
 
 	public struct Quaternion
 	{
 		public float x, y, z, w;
 
-		public Quaternion (float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+		public Quaternion (float x, float y, float z, float w)
+		{
+			this.x = x;
+			this.y = y;
+			this.z = z;
+			this.w = w;
+		}
 
-		public static Quaternion identity { get { return new Quaternion (0, 0, 0, 1); } }
+		public static Quaternion identity
+		{
+			get
+			{
+				return new Quaternion (0, 0, 0, 1);
+			}
+		}
 
 		private static Quaternion Axis (Vector3 axis, float degrees)
 		{
@@ -64,21 +142,32 @@ namespace UnityEngine
 			return new Quaternion (axis.x * s, axis.y * s, axis.z * s, (float)Math.Cos (half));
 		}
 
-		/// <summary>Rotates z degrees around z, then x around x, then y around y, as Unity does.</summary>
+		/// <summary>
+		/// Rotates z degrees around z, then x around x, then y around y, as Unity does.
+		/// </summary>
 		public static Quaternion Euler (float x, float y, float z)
 		{
 			return Axis (Vector3.up, y) * Axis (new Vector3 (1, 0, 0), x) * Axis (Vector3.forward, z);
 		}
 
-		public static Quaternion Inverse (Quaternion q) { return new Quaternion (-q.x, -q.y, -q.z, q.w); }
+		public static Quaternion Inverse (Quaternion q)
+		{
+			return new Quaternion (-q.x, -q.y, -q.z, q.w);
+		}
 
-		/// <summary>The rotation that turns forward to the direction, keeping up as near as it can.</summary>
+		/// <summary>
+		/// The rotation that turns forward to the direction, keeping up as near as it can.
+		/// </summary>
 		public static Quaternion LookRotation (Vector3 forward)
 		{
 			Vector3 f = forward.normalized;
-			if (f.magnitude < 0.5f) return identity;
+			if (f.magnitude < 0.5f) {
+				return identity;
+			}
 			Vector3 r = Vector3.Cross (Vector3.up, f).normalized;
-			if (r.magnitude < 0.5f) r = new Vector3 (1, 0, 0);
+			if (r.magnitude < 0.5f) {
+				r = new Vector3 (1, 0, 0);
+			}
 			Vector3 u = Vector3.Cross (f, r);
 			float trace = r.x + u.y + f.z;
 			if (trace > 0) {
@@ -116,47 +205,119 @@ namespace UnityEngine
 	{
 		public Vector3 origin, direction;
 
-		public Ray (Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
+		public Ray (Vector3 origin, Vector3 direction)
+		{
+			this.origin = origin;
+			this.direction = direction.normalized;
+		}
 
-		public Vector3 GetPoint (float distance) { return origin + direction * distance; }
+		public Vector3 GetPoint (float distance)
+		{
+			return origin + direction * distance;
+		}
 	}
 
 	public struct Rect
 	{
 		public float x, y, width, height;
 
-		public Rect (float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+		public Rect (float x, float y, float width, float height)
+		{
+			this.x = x;
+			this.y = y;
+			this.width = width;
+			this.height = height;
+		}
 
-		public static bool operator == (Rect a, Rect b) { return a.x == b.x && a.y == b.y && a.width == b.width && a.height == b.height; }
-		public static bool operator != (Rect a, Rect b) { return !(a == b); }
-		public override bool Equals (object o) { return o is Rect && this == (Rect)o; }
-		public override int GetHashCode () { return x.GetHashCode () ^ y.GetHashCode () ^ width.GetHashCode () ^ height.GetHashCode (); }
+		public static bool operator == (Rect a, Rect b)
+		{
+			return a.x == b.x && a.y == b.y && a.width == b.width && a.height == b.height;
+		}
+
+		public static bool operator != (Rect a, Rect b)
+		{
+			return !(a == b);
+		}
+
+		public override bool Equals (object o)
+		{
+			return o is Rect && this == (Rect)o;
+		}
+
+		public override int GetHashCode ()
+		{
+			return x.GetHashCode () ^ y.GetHashCode () ^ width.GetHashCode () ^ height.GetHashCode ();
+		}
 	}
 
 	public struct Color
 	{
 		public float r, g, b, a;
 
-		public Color (float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
+		public Color (float r, float g, float b, float a = 1)
+		{
+			this.r = r;
+			this.g = g;
+			this.b = b;
+			this.a = a;
+		}
 
-		public static Color white { get { return new Color (1, 1, 1); } }
-		public static Color red { get { return new Color (1, 0, 0); } }
-		public static Color green { get { return new Color (0, 1, 0); } }
-		public static Color gray { get { return new Color (0.5f, 0.5f, 0.5f); } }
-		public override string ToString () { return string.Format ("RGBA({0:0.000}, {1:0.000}, {2:0.000}, {3:0.000})", r, g, b, a); }
+		public static Color white
+		{
+			get
+			{
+				return new Color (1, 1, 1);
+			}
+		}
+
+		public static Color red
+		{
+			get
+			{
+				return new Color (1, 0, 0);
+			}
+		}
+
+		public static Color green
+		{
+			get
+			{
+				return new Color (0, 1, 0);
+			}
+		}
+
+		public static Color gray
+		{
+			get
+			{
+				return new Color (0.5f, 0.5f, 0.5f);
+			}
+		}
 	}
 
 	public static class Random
 	{
-		private static System.Random random = new System.Random ();
+		private static readonly System.Random random = new System.Random ();
 
-		public static void InitState (int seed) { random = new System.Random (seed); }
+		/// <summary>
+		/// An int from min up to max, max left out.
+		/// </summary>
+		public static int Range (int min, int max)
+		{
+			return max <= min ? min : random.Next (min, max);
+		}
 
-		/// <summary>An int from min up to max, max left out.</summary>
-		public static int Range (int min, int max) { return max <= min ? min : random.Next (min, max); }
+		public static float Range (float min, float max)
+		{
+			return min + (float)random.NextDouble () * (max - min);
+		}
 
-		public static float Range (float min, float max) { return min + (float)random.NextDouble () * (max - min); }
-
-		public static float value { get { return (float)random.NextDouble (); } }
+		public static float value
+		{
+			get
+			{
+				return (float)random.NextDouble ();
+			}
+		}
 	}
 }

@@ -1,49 +1,86 @@
-// Stand-in for the Unity engine: camera, animation, audio, textures, fonts, resources, WWW,
-// yield instructions and the UnityEngine.UI widgets that the scripts use. Nothing is drawn or heard.
+// Stand-in for the Unity engine: camera, animation, audio, textures, fonts, resources, WWW, yield
+// instructions and the UnityEngine.UI widgets that the scripts use. Nothing is drawn or heard.
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 
 namespace UnityEngine
 {
-	public class YieldInstruction { }
+	public class YieldInstruction
+	{
+	}
 
 	public class WaitForSeconds : YieldInstruction
 	{
 		internal readonly float seconds;
-		public WaitForSeconds (float seconds) { this.seconds = seconds; }
+
+		public WaitForSeconds (float seconds)
+		{
+			this.seconds = seconds;
+		}
 	}
 
-	public class WaitForEndOfFrame : YieldInstruction { }
+	public class WaitForEndOfFrame : YieldInstruction
+	{
+	}
 
 	public class Camera : Behaviour
 	{
 		public Rect rect = new Rect (0, 0, 1, 1);
 		public float orthographicSize = 5;
 
-		/// <summary>The active camera tagged "MainCamera".</summary>
-		public static Camera main {
-			get { return Host.Objects ().Where (o => o.activeInHierarchy && o.tag == "MainCamera").Select (o => o.GetComponent<Camera> ()).FirstOrDefault (c => c != null); }
+		/// <summary>
+		/// The first active camera on an object tagged "MainCamera".
+		/// </summary>
+		public static Camera main
+		{
+			get
+			{
+				foreach (GameObject go in Host.Objects ()) {
+					Camera camera = go.GetComponent<Camera> ();
+					if (go.activeInHierarchy && go.tag == "MainCamera" && camera != null) {
+						return camera;
+					}
+				}
+				return null;
+			}
 		}
 
-		private float PixelsPerUnit { get { return Screen.height / (2 * orthographicSize); } }
+		private float PixelsPerUnit
+		{
+			get
+			{
+				return Screen.height / (2 * orthographicSize);
+			}
+		}
 
-		/// <summary>Plain orthographic projection from the camera's position, looking along z.</summary>
+		/// <summary>
+		/// Plain orthographic projection from the camera's position, looking along z.
+		/// </summary>
 		public Vector3 WorldToScreenPoint (Vector3 p)
 		{
 			Vector3 d = p - transform.position;
-			return new Vector3 (d.x * PixelsPerUnit + Screen.width / 2f, d.y * PixelsPerUnit + Screen.height / 2f, d.z);
+			float x = d.x * PixelsPerUnit + Screen.width / 2f;
+			float y = d.y * PixelsPerUnit + Screen.height / 2f;
+			return new Vector3 (x, y, d.z);
 		}
 
 		public Ray ScreenPointToRay (Vector3 s)
 		{
 			Vector3 c = transform.position;
-			return new Ray (new Vector3 (c.x + (s.x - Screen.width / 2f) / PixelsPerUnit, c.y + (s.y - Screen.height / 2f) / PixelsPerUnit, c.z), Vector3.forward);
+			float x = c.x + (s.x - Screen.width / 2f) / PixelsPerUnit;
+			float y = c.y + (s.y - Screen.height / 2f) / PixelsPerUnit;
+			return new Ray (new Vector3 (x, y, c.z), Vector3.forward);
 		}
 	}
 
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode
+	{
+		Default = 0,
+		Loop = 2,
+		PingPong = 4,
+		ClampForever = 8
+	}
 
 	public class AnimationClip : Object
 	{
@@ -70,7 +107,18 @@ namespace UnityEngine
 			states.Add (new AnimationState { name = newName, clip = clip });
 		}
 
-		public AnimationState this [string name] { get { return states.FirstOrDefault (s => s.name == name); } }
+		public AnimationState this [string name]
+		{
+			get
+			{
+				foreach (AnimationState s in states) {
+					if (s.name == name) {
+						return s;
+					}
+				}
+				return null;
+			}
+		}
 
 		public AnimationClip GetClip (string name)
 		{
@@ -85,37 +133,63 @@ namespace UnityEngine
 			return playing != null;
 		}
 
-		public void CrossFade (string name) { Play (name); }
+		public void CrossFade (string name)
+		{
+			Play (name);
+		}
 
-		public void Stop () { playing = null; }
+		public void Stop ()
+		{
+			playing = null;
+		}
 
-		/// <summary>A clip that plays once ends after length / speed of game time.</summary>
-		public bool isPlaying {
-			get {
+		/// <summary>
+		/// A clip that plays once ends after length / speed of game time.
+		/// </summary>
+		public bool isPlaying
+		{
+			get
+			{
 				if (playing != null) {
-					WrapMode mode = playing.wrapMode != WrapMode.Default ? playing.wrapMode : playing.clip.wrapMode;
-					bool once = mode != WrapMode.Loop && mode != WrapMode.PingPong && mode != WrapMode.ClampForever;
-					if (once && Time.time - startTime >= playing.clip.length / Math.Abs (playing.speed)) playing = null;
+					WrapMode mode = playing.wrapMode;
+					if (mode == WrapMode.Default) {
+						mode = playing.clip.wrapMode;
+					}
+					bool once = mode != WrapMode.Loop && mode != WrapMode.PingPong
+						&& mode != WrapMode.ClampForever;
+					float seconds = playing.clip.length / Math.Abs (playing.speed);
+					if (once && Time.time - startTime >= seconds) {
+						playing = null;
+					}
 				}
 				return playing != null;
 			}
 		}
 
-		public bool IsPlaying (string name) { return isPlaying && playing.name == name; }
+		public bool IsPlaying (string name)
+		{
+			return isPlaying && playing.name == name;
+		}
 	}
 
 	public class AudioClip : Object
 	{
 		public float length { get; private set; }
 
-		/// <summary>A blank clip of the given length in samples.</summary>
-		public static AudioClip Create (string name, int lengthSamples, int channels, int frequency, bool stream)
+		/// <summary>
+		/// A blank clip of the given length in samples.
+		/// </summary>
+		public static AudioClip Create (string name, int lengthSamples, int channels, int frequency,
+			bool stream)
 		{
 			return new AudioClip { name = name, length = lengthSamples / (float)frequency };
 		}
 	}
 
-	public enum AudioRolloffMode { Logarithmic, Linear, Custom }
+	public enum AudioRolloffMode
+	{
+		Linear
+	}
 
 	public class AudioSource : Behaviour
 	{
@@ -123,7 +197,10 @@ namespace UnityEngine
 		public bool loop, playOnAwake = true;
 		public float volume = 1, minDistance = 1, maxDistance = 500;
 		public AudioRolloffMode rolloffMode;
-		/// <summary>Host-facing: the clip that Play or PlayOneShot started last.</summary>
+
+		/// <summary>
+		/// Host-facing: the clip that Play or PlayOneShot started last.
+		/// </summary>
 		public AudioClip lastPlayed;
 		private bool playing;
 		private float startTime;
@@ -135,12 +212,22 @@ namespace UnityEngine
 			lastPlayed = clip;
 		}
 
-		public void Stop () { playing = false; }
+		public void Stop ()
+		{
+			playing = false;
+		}
 
-		public void PlayOneShot (AudioClip oneShot) { lastPlayed = oneShot; }
+		public void PlayOneShot (AudioClip oneShot)
+		{
+			lastPlayed = oneShot;
+		}
 
-		public bool isPlaying {
-			get { return playing && (loop || Time.time - startTime < clip.length); }
+		public bool isPlaying
+		{
+			get
+			{
+				return playing && (loop || Time.time - startTime < clip.length);
+			}
 		}
 	}
 
@@ -151,19 +238,29 @@ namespace UnityEngine
 
 	public class Texture2D : Texture
 	{
-		public Texture2D (int width, int height) { this.width = width; this.height = height; }
+		public Texture2D (int width, int height)
+		{
+			this.width = width;
+			this.height = height;
+		}
 
-		/// <summary>Takes the size from a PNG file's header.</summary>
+		/// <summary>
+		/// Takes the size from a PNG file's header.
+		/// </summary>
 		public bool LoadImage (byte[] data)
 		{
-			if (data.Length < 24 || data [1] != 'P' || data [2] != 'N' || data [3] != 'G') return false;
+			if (data.Length < 24 || data [1] != 'P' || data [2] != 'N' || data [3] != 'G') {
+				return false;
+			}
 			width = data [16] << 24 | data [17] << 16 | data [18] << 8 | data [19];
 			height = data [20] << 24 | data [21] << 16 | data [22] << 8 | data [23];
 			return true;
 		}
 	}
 
-	public class Font : Object { }
+	public class Font : Object
+	{
+	}
 
 	public static class Resources
 	{
@@ -172,11 +269,18 @@ namespace UnityEngine
 			return new T { name = path };
 		}
 
-		/// <summary>Every live object of the type, inactive ones included.</summary>
-		public static Object[] FindObjectsOfTypeAll (Type type) { return Host.FindOfType (type, true); }
+		/// <summary>
+		/// Every live object of the type, inactive ones included.
+		/// </summary>
+		public static Object[] FindObjectsOfTypeAll (Type type)
+		{
+			return Host.FindOfType (type, true);
+		}
 	}
 
-	/// <summary>Reads a local file; the "jar:file://" or "file://" prefix is stripped.</summary>
+	/// <summary>
+	/// Reads a local file; the "jar:file://" or "file://" prefix is stripped.
+	/// </summary>
 	public class WWW
 	{
 		public readonly string error;
@@ -185,22 +289,31 @@ namespace UnityEngine
 		public WWW (string url)
 		{
 			string path = url.Replace ("jar:file://", "").Replace ("file://", "");
-			if (File.Exists (path)) data = File.ReadAllBytes (path);
-			else error = "file not found: " + path;
+			if (File.Exists (path)) {
+				data = File.ReadAllBytes (path);
+			} else {
+				error = "file not found: " + path;
+			}
 		}
 
-		public bool isDone { get { return true; } }
-
-		public Texture2D texture {
-			get {
+		public Texture2D texture
+		{
+			get
+			{
 				Texture2D t = new Texture2D (8, 8);
-				if (data != null) t.LoadImage (data);
+				if (data != null) {
+					t.LoadImage (data);
+				}
 				return t;
 			}
 		}
 	}
 
-	public enum HorizontalWrapMode { Wrap, Overflow }
+	public enum HorizontalWrapMode
+	{
+		Wrap,
+		Overflow
+	}
 }
 
 namespace UnityEngine.UI
@@ -225,7 +338,9 @@ namespace UnityEngine.UI
 
 		public void SetNativeSize ()
 		{
-			if (texture != null) ((RectTransform)transform).sizeDelta = new Vector2 (texture.width, texture.height);
+			if (texture != null) {
+				((RectTransform)transform).sizeDelta = new Vector2 (texture.width, texture.height);
+			}
 		}
 	}
 }

@@ -3,7 +3,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine
@@ -13,9 +12,21 @@ namespace UnityEngine
 		internal bool destroyed;
 		private string objectName;
 
-		public virtual string name { get { return objectName; } set { objectName = value; } }
+		public virtual string name
+		{
+			get
+			{
+				return objectName;
+			}
+			set
+			{
+				objectName = value;
+			}
+		}
 
-		/// <summary>Unity's test for a live object: not null and not destroyed.</summary>
+		/// <summary>
+		/// Unity's test for a live object: not null and not destroyed.
+		/// </summary>
 		public static implicit operator bool (Object o)
 		{
 			return !ReferenceEquals (o, null) && !o.destroyed;
@@ -32,21 +43,33 @@ namespace UnityEngine
 		}
 	}
 
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+	public enum SendMessageOptions
+	{
+		RequireReceiver,
+		DontRequireReceiver
+	}
 
 	[AttributeUsage (AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
 	public class RequireComponent : Attribute
 	{
 		public Type m_Type0;
-		public RequireComponent (Type requiredComponent) { m_Type0 = requiredComponent; }
+
+		public RequireComponent (Type requiredComponent)
+		{
+			m_Type0 = requiredComponent;
+		}
 	}
 
 	public class AddComponentMenu : Attribute
 	{
-		public AddComponentMenu (string menuName) { }
+		public AddComponentMenu (string menuName)
+		{
+		}
 	}
 
-	public class ExecuteInEditMode : Attribute { }
+	public class ExecuteInEditMode : Attribute
+	{
+	}
 
 	public sealed class GameObject : Object
 	{
@@ -55,8 +78,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component> ();
 		private bool active = true;
 
-		public GameObject () : this ("New Game Object") { }
-
 		public GameObject (string name)
 		{
 			this.name = name;
@@ -64,37 +85,76 @@ namespace UnityEngine
 			Host.Register (this);
 		}
 
-		public Transform transform { get { return (Transform)components [0]; } }
+		public Transform transform
+		{
+			get
+			{
+				return (Transform)components [0];
+			}
+		}
 
-		public GameObject gameObject { get { return this; } }
+		public GameObject gameObject
+		{
+			get
+			{
+				return this;
+			}
+		}
 
-		public bool activeSelf { get { return active; } }
+		public bool activeSelf
+		{
+			get
+			{
+				return active;
+			}
+		}
 
-		public bool activeInHierarchy {
-			get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+		public bool activeInHierarchy
+		{
+			get
+			{
+				Transform parent = transform.parent;
+				return active && !destroyed && (parent == null || parent.gameObject.activeInHierarchy);
+			}
 		}
 
 		public void SetActive (bool value)
 		{
 			active = value;
-			if (activeInHierarchy) Host.AwakeTree (this);
+			if (activeInHierarchy) {
+				Host.AwakeTree (this);
+			}
 		}
 
+		/// <summary>
+		/// The active object at a path from a root, each part an active child of the one before.
+		/// </summary>
 		public static GameObject Find (string name)
 		{
 			string[] parts = name.Trim ('/').Split ('/');
-			foreach (GameObject go in Host.Objects ().Where (o => o.activeInHierarchy && o.name == parts [0])) {
+			foreach (GameObject go in Host.Objects ()) {
+				if (!go.activeInHierarchy || go.name != parts [0]) {
+					continue;
+				}
 				Transform t = go.transform;
-				for (int i = 1; t != null && i < parts.Length; i++)
-					t = t.children.FirstOrDefault (c => c.name == parts [i] && c.gameObject.activeSelf);
-				if (t != null) return t.gameObject;
+				for (int i = 1; t != null && i < parts.Length; i++) {
+					t = t.Child (parts [i], true);
+				}
+				if (t != null) {
+					return t.gameObject;
+				}
 			}
 			return null;
 		}
 
 		public static GameObject FindGameObjectWithTag (string tag)
 		{
-			return Host.Objects ().FirstOrDefault (o => o.activeInHierarchy && o.tag == tag);
+			foreach (GameObject go in Host.Objects ()) {
+				if (go.activeInHierarchy && go.tag == tag) {
+					return go;
+				}
+			}
+			return null;
 		}
 
 		public T AddComponent<T> () where T : Component
@@ -104,14 +164,19 @@ namespace UnityEngine
 
 		public Component AddComponent (Type type)
 		{
-			foreach (RequireComponent req in type.GetCustomAttributes (typeof (RequireComponent), true))
-				if (req.m_Type0 == typeof (RectTransform) && !(transform is RectTransform))
+			object[] required = type.GetCustomAttributes (typeof (RequireComponent), true);
+			foreach (RequireComponent req in required) {
+				if (req.m_Type0 == typeof (RectTransform) && !(transform is RectTransform)) {
 					ReplaceTransform ();
-				else if (GetComponent (req.m_Type0) == null)
+				} else if (GetComponent (req.m_Type0) == null) {
 					AddComponent (req.m_Type0);
+				}
+			}
 			Component c = (Component)Activator.CreateInstance (type, true);
 			Attach (c);
-			if (activeInHierarchy) Host.AwakeComponent (c);
+			if (activeInHierarchy) {
+				Host.AwakeComponent (c);
+			}
 			return c;
 		}
 
@@ -130,45 +195,75 @@ namespace UnityEngine
 			rt.localRotation = old.localRotation;
 			rt.localScale = old.localScale;
 			rt.children.AddRange (old.children);
-			foreach (Transform child in rt.children) child.parentTransform = rt;
+			foreach (Transform child in rt.children) {
+				child.parentTransform = rt;
+			}
 			rt.parentTransform = old.parentTransform;
-			if (old.parentTransform != null) old.parentTransform.children [old.parentTransform.children.IndexOf (old)] = rt;
+			if (old.parentTransform != null) {
+				List<Transform> siblings = old.parentTransform.children;
+				siblings [siblings.IndexOf (old)] = rt;
+			}
 			components [0] = rt;
 		}
 
 		public Component GetComponent (Type type)
 		{
-			return components.FirstOrDefault (c => type.IsInstanceOfType (c));
+			foreach (Component c in components) {
+				if (type.IsInstanceOfType (c)) {
+					return c;
+				}
+			}
+			return null;
 		}
 
 		public T GetComponent<T> () where T : class
 		{
-			return components.OfType<T> ().FirstOrDefault ();
+			return GetComponent (typeof (T)) as T;
 		}
 
 		public T[] GetComponents<T> () where T : class
 		{
-			return components.OfType<T> ().ToArray ();
+			List<T> found = new List<T> ();
+			Collect (found);
+			return found.ToArray ();
 		}
 
 		public T[] GetComponentsInChildren<T> (bool includeInactive = false) where T : class
 		{
 			List<T> found = new List<T> ();
-			Collect (transform, includeInactive, found);
+			CollectInChildren (transform, includeInactive, found);
 			return found.ToArray ();
 		}
 
-		private static void Collect<T> (Transform t, bool includeInactive, List<T> found) where T : class
+		private void Collect<T> (List<T> found) where T : class
 		{
-			if (!includeInactive && !t.gameObject.activeInHierarchy) return;
-			found.AddRange (t.gameObject.components.OfType<T> ());
-			foreach (Transform child in t.children.ToArray ()) Collect (child, includeInactive, found);
+			foreach (Component c in components) {
+				T item = c as T;
+				if (item != null) {
+					found.Add (item);
+				}
+			}
 		}
 
-		public void SendMessage (string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		private static void CollectInChildren<T> (Transform t, bool includeInactive, List<T> found)
+			where T : class
 		{
-			if (!Host.Deliver (this, methodName, value) && options == SendMessageOptions.RequireReceiver)
+			if (!includeInactive && !t.gameObject.activeInHierarchy) {
+				return;
+			}
+			t.gameObject.Collect (found);
+			foreach (Transform child in t.children.ToArray ()) {
+				CollectInChildren (child, includeInactive, found);
+			}
+		}
+
+		public void SendMessage (string methodName, object value = null,
+			SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			bool received = Host.Deliver (this, methodName, value);
+			if (!received && options == SendMessageOptions.RequireReceiver) {
 				Debug.LogError ("SendMessage " + methodName + " has no receiver!");
+			}
 		}
 
 		public void SendMessage (string methodName, SendMessageOptions options)
@@ -176,48 +271,57 @@ namespace UnityEngine
 			SendMessage (methodName, null, options);
 		}
 
-		public void SendMessageUpwards (string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		public void SendMessageUpwards (string methodName, object value = null,
+			SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			bool received = false;
-			for (Transform t = transform; t != null; t = t.parent)
+			for (Transform t = transform; t != null; t = t.parent) {
 				received |= Host.Deliver (t.gameObject, methodName, value);
-			if (!received && options == SendMessageOptions.RequireReceiver)
+			}
+			if (!received && options == SendMessageOptions.RequireReceiver) {
 				Debug.LogError ("SendMessage " + methodName + " has no receiver!");
-		}
-
-		public void SendMessageUpwards (string methodName, SendMessageOptions options)
-		{
-			SendMessageUpwards (methodName, null, options);
+			}
 		}
 	}
 
 	public class Component : Object
 	{
-		public GameObject gameObject { get; internal set; }
-
-		public Transform transform { get { return gameObject.transform; } }
-
-		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
-
 		internal bool awoken, started;
 
-		public T GetComponent<T> () where T : class { return gameObject.GetComponent<T> (); }
+		public GameObject gameObject { get; internal set; }
 
-		public T[] GetComponents<T> () where T : class { return gameObject.GetComponents<T> (); }
+		public Transform transform
+		{
+			get
+			{
+				return gameObject.transform;
+			}
+		}
+
+		public override string name
+		{
+			get
+			{
+				return gameObject.name;
+			}
+			set
+			{
+				gameObject.name = value;
+			}
+		}
+
+		public T GetComponent<T> () where T : class
+		{
+			return gameObject.GetComponent<T> ();
+		}
 
 		public T[] GetComponentsInChildren<T> (bool includeInactive = false) where T : class
 		{
 			return gameObject.GetComponentsInChildren<T> (includeInactive);
 		}
 
-		public void SendMessage (string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			gameObject.SendMessage (methodName, value, options);
-		}
-
-		public void SendMessageUpwards (string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		public void SendMessageUpwards (string methodName, object value = null,
+			SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			gameObject.SendMessageUpwards (methodName, value, options);
 		}
@@ -246,7 +350,9 @@ namespace UnityEngine
 		}
 	}
 
-	public class Coroutine { }
+	public class Coroutine
+	{
+	}
 
 	public class Transform : Component
 	{
@@ -256,35 +362,91 @@ namespace UnityEngine
 		public Quaternion localRotation = Quaternion.identity;
 		public Vector3 localScale = Vector3.one;
 
-		public Transform parent {
-			get { return parentTransform; }
-			set { SetParent (value); }
+		public Transform parent
+		{
+			get
+			{
+				return parentTransform;
+			}
+			set
+			{
+				SetParent (value);
+			}
 		}
 
 		public void SetParent (Transform newParent)
 		{
-			if (parentTransform != null) parentTransform.children.Remove (this);
+			if (parentTransform != null) {
+				parentTransform.children.Remove (this);
+			}
 			parentTransform = newParent;
-			if (newParent != null) newParent.children.Add (this);
+			if (newParent != null) {
+				newParent.children.Add (this);
+			}
 		}
 
-		public Vector3 position {
-			get { return parent == null ? localPosition : parent.position + parent.rotation * localPosition; }
-			set { localPosition = parent == null ? value : Quaternion.Inverse (parent.rotation) * (value - parent.position); }
+		public Vector3 position
+		{
+			get
+			{
+				if (parent == null) {
+					return localPosition;
+				}
+				return parent.position + parent.rotation * localPosition;
+			}
+			set
+			{
+				if (parent == null) {
+					localPosition = value;
+				} else {
+					localPosition = Quaternion.Inverse (parent.rotation) * (value - parent.position);
+				}
+			}
 		}
 
-		public Quaternion rotation {
-			get { return parent == null ? localRotation : parent.rotation * localRotation; }
-			set { localRotation = parent == null ? value : Quaternion.Inverse (parent.rotation) * value; }
+		public Quaternion rotation
+		{
+			get
+			{
+				if (parent == null) {
+					return localRotation;
+				}
+				return parent.rotation * localRotation;
+			}
+			set
+			{
+				if (parent == null) {
+					localRotation = value;
+				} else {
+					localRotation = Quaternion.Inverse (parent.rotation) * value;
+				}
+			}
 		}
 
-		/// <summary>Finds a child by name or "a/b" path, inactive ones included.</summary>
+		/// <summary>
+		/// The first child of that name; with activeOnly, the first active one.
+		/// </summary>
+		internal Transform Child (string name, bool activeOnly)
+		{
+			foreach (Transform c in children) {
+				if (c.name == name && (!activeOnly || c.gameObject.activeSelf)) {
+					return c;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Finds a child by name or "a/b" path, inactive ones included.
+		/// </summary>
 		public Transform Find (string path)
 		{
 			Transform t = this;
 			foreach (string part in path.Split ('/')) {
-				t = t.children.FirstOrDefault (c => c.name == part);
-				if (t == null) return null;
+				t = t.Child (part, false);
+				if (t == null) {
+					return null;
+				}
 			}
 			return t;
 		}
