@@ -191,8 +191,9 @@ namespace UnityEngine
 			Input.EndFrame ();
 			AsyncOperation op = null;
 			foreach (AsyncOperation load in loads) {
-				if (op == null && load.allowSceneActivation) {
+				if (load.allowSceneActivation) {
 					op = load;
+					break;
 				}
 			}
 			if (op != null) {
