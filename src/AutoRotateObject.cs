@@ -18,7 +18,7 @@ public class AutoRotateObject : MonoBehaviour {
 	void Update () {
         if (rotating)
         {
-            transform.Rotate(Vector3.up*60.0f* Time.deltaTime * dir) ;
+            transform.Rotate(Vector3.up*speed* Time.deltaTime * dir) ;
         }       
     }
     private void OnMouseDown()

@@ -123,8 +123,8 @@ public class OverUI : MonoBehaviour
 		}
 
 		/// <summary>
-		/// A win has already advanced curSelectLevel in ShowQOver. For bomb and hostage modes it is
-		/// stepped back here, so the reload replays the same level.
+		/// A win has already advanced curSelectLevel in ShowQOver. For bomb, hostage and zombie modes
+		/// it is stepped back here, so the reload replays the same level.
 		/// </summary>
 		private void Restart ()
 		{
@@ -135,6 +135,8 @@ public class OverUI : MonoBehaviour
 								BreakBombModeManager.curSelectLevel--;
 						} else if (GameR.modeManager.curMode == GameMode.HostageRescue) {
 								HostageRescueModeManager.curSelectLevel--;
+						} else if (GameR.modeManager.curMode == GameMode.ZombieMode) {
+								ZombieQModeManager.curSelectLevel--;
 						}
 				}
 				Application.LoadLevel (Application.loadedLevel);
@@ -187,16 +189,16 @@ public class OverUI : MonoBehaviour
 								case 1:
 										// Only map indexes 1 to 4 submit a score. Any other index
 										// submits nothing but still opens the leaderboard below.
-										GameManager.submitScore ("YOUR_LEADERBOARD_ID_HOSTAGE_1", GameR.modeManager.getBombBreakModeLevel (GameR.mapManager.curMapIndex - 1));
+										GameManager.submitScore ("YOUR_LEADERBOARD_ID_HOSTAGE_1", GameR.modeManager.getHostageRescueModeLevel (GameR.mapManager.curMapIndex - 1));
 										break;
 								case 2:
-										GameManager.submitScore ("YOUR_LEADERBOARD_ID_HOSTAGE_2", GameR.modeManager.getBombBreakModeLevel (GameR.mapManager.curMapIndex - 1));
+										GameManager.submitScore ("YOUR_LEADERBOARD_ID_HOSTAGE_2", GameR.modeManager.getHostageRescueModeLevel (GameR.mapManager.curMapIndex - 1));
 										break;
 								case 3:
-										GameManager.submitScore ("YOUR_LEADERBOARD_ID_HOSTAGE_3", GameR.modeManager.getBombBreakModeLevel (GameR.mapManager.curMapIndex - 1));
+										GameManager.submitScore ("YOUR_LEADERBOARD_ID_HOSTAGE_3", GameR.modeManager.getHostageRescueModeLevel (GameR.mapManager.curMapIndex - 1));
 										break;
 								case 4:
-										GameManager.submitScore ("YOUR_LEADERBOARD_ID_HOSTAGE_4", GameR.modeManager.getBombBreakModeLevel (GameR.mapManager.curMapIndex - 1));
+										GameManager.submitScore ("YOUR_LEADERBOARD_ID_HOSTAGE_4", GameR.modeManager.getHostageRescueModeLevel (GameR.mapManager.curMapIndex - 1));
 										break;
 								}
 								GameManager.ShowLeaderboardsRequested ();
@@ -686,6 +688,7 @@ public class OverUI : MonoBehaviour
 				// otherwise none.
 				AndroidJavaClass channel = new AndroidJavaClass ("com.renrovan.bzsj3d.vivo.a");
 				int black = channel.CallStatic<int> ("b");
+				channel.Dispose ();
 				if (black == 2 || black == 3) {
 						delay = 0.5f;
 				}
@@ -708,6 +711,8 @@ public class OverUI : MonoBehaviour
 				}
 				// adid tells the ad call which screen asked for it. Win, loss and next-level each
 				// pass their own number.
-				new AndroidJavaClass ("edu.Ka").CallStatic ("showKds", new object[] { adType, adid });
+				AndroidJavaClass ka = new AndroidJavaClass ("edu.Ka");
+				ka.CallStatic ("showKds", new object[] { adType, adid });
+				ka.Dispose ();
 		}
 }

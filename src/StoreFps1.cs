@@ -426,9 +426,9 @@ public class StoreFps1 : MonoBehaviour
 			break;
 		case "Upgrade":
 		{
-			// Parsed as typed, so text that is not an integer throws here and the click sound is
-			// not played.
-			int amount = int.Parse(input.text);
+			// Text that is not an integer reads as 0 and buys nothing.
+			int amount;
+			int.TryParse(input.text, out amount);
 			if (amount <= 0)
 			{
 				break;
@@ -1078,6 +1078,7 @@ public class StoreFps1 : MonoBehaviour
 				GameR.weaponManager.EquipeGun(curWp);
 				PlayerRManager.player.setCurSelectedGun(curWp);
 			}
+			ShowWp();
 			ShowMessage.msg.showMsg("解锁 " + (GUNS)curWp + " 成功.");
 		}
 		else

@@ -81,9 +81,13 @@ public class ComponentTests
 		GameObject spinner = new GameObject ("spinner");
 		Clips (spinner, "idle1");
 		AutoRotateObject rotate = spinner.AddComponent<AutoRotateObject> ();
+		GameObject other = new GameObject ("other");
+		Clips (other, "idle1");
+		other.AddComponent<AutoRotateObject> ();
 		Host.RunFrame (1);
 		Assert.Equal (WrapMode.Loop, spinner.GetComponent<Animation> ().GetClip ("idle1").wrapMode);
-		Assert.Equal (0.866f, (spinner.transform.rotation * Vector3.forward).x, 3);
+		Assert.InRange (Math.Asin ((spinner.transform.rotation * Vector3.forward).x) * 180 / Math.PI, 40, 60);
+		Assert.NotEqual (other.transform.rotation, spinner.transform.rotation);
 		spinner.SendMessage ("OnMouseDown");
 		Quaternion stopped = spinner.transform.rotation;
 		Host.RunFrame (1);

@@ -309,7 +309,8 @@ public class MenuTests
 		Assert.Equal (350, H.Player.coins);
 		Assert.Equal ("防御:" + (defense + 150), H.Label ("Setting/Defense"));
 		Program.Type ("Input/Label", "many");
-		Assert.Contains ("FormatException", H.Log (() => H.Click ("Setting/Upgrade")));
+		Assert.DoesNotContain ("Exception", H.Log (() => H.Click ("Setting/Upgrade")));
+		Assert.Equal (defense + 150, H.Player.defense);
 
 		H.Click ("Top/LevelBtn");
 		H.Click ("Modes/01CompetitiveBtn");

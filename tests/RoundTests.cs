@@ -146,6 +146,19 @@ public class RoundTests
 		Assert.True (H.Active ("All/Progress"));
 		Host.RunFrames (0.5f);
 		Assert.Equal ("UI2", SceneManager.GetActiveScene ().name);
+
+		H.Round (GameMode.ZombieMode, 1);
+		ZombieQModeManager.curSelectLevel = 1;
+		H.End (true, 1, 1);
+		H.Click ("bottom/RestartBtn");
+		Assert.Equal (1, ZombieQModeManager.curSelectLevel);
+
+		H.Round (GameMode.HostageRescue, 1);
+		int hostageLevel = GameR.modeManager.getBombBreakModeLevel (0) + 2;
+		GameR.modeManager.setHostageRescueModeLevel (0, hostageLevel);
+		HostageRescueModeManager.curSelectLevel = 1;
+		H.End (true, 1, 1);
+		Assert.Contains ("submitScore:" + hostageLevel, H.Log (() => H.Click ("bottom/RankBtn")));
 	}
 
 	[Fact]
