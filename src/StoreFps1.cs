@@ -139,8 +139,8 @@ public class StoreFps1 : MonoBehaviour
 	{
 		// Ratio of the on-screen weapon sprite size to the "1AK47" atlas sprite, taken once before
 		// any other sprite name is assigned to the widget.
-		wpScaleX = weapon.localSize.x / (float)weapon.atlas.GetSprite("1AK47").width;
-		wpScaleY = weapon.localSize.y / (float)weapon.atlas.GetSprite("1AK47").height;
+		wpScaleX = weapon.localSize.x / weapon.atlas.GetSprite("1AK47").width;
+		wpScaleY = weapon.localSize.y / weapon.atlas.GetSprite("1AK47").height;
 		storeScript = this;
 	}
 
@@ -148,19 +148,19 @@ public class StoreFps1 : MonoBehaviour
 	{
 		// Ad placement type chosen from the stored PHONE value; anything other than XIAOMI or VIVO
 		// keeps "nativeB".
-		string empty = "nativeB";
+		string adType = "nativeB";
 		if (PlayerPrefs.GetString("PHONE") == "OPPO")
 		{
-			empty = "nativeB";
+			adType = "nativeB";
 		}
 		else if (PlayerPrefs.GetString("PHONE") == "XIAOMI" || PlayerPrefs.GetString("PHONE") == "VIVO")
 		{
-			empty = "banner";
+			adType = "banner";
 		}
-		new AndroidJavaClass("edu.Ka").CallStatic("showKds", empty, 2);
-		// Find returns null when the path is absent, and the bool cast checks that first, so
-		// scenes without Game1 skip the deactivation.
-		if ((bool)base.transform.parent.Find("UI Root (2D)Menu/Camera/All2/Store/Store/Game1"))
+		new AndroidJavaClass("edu.Ka").CallStatic("showKds", adType, 2);
+		// Find returns null when the path is absent, and the if checks that first, so scenes
+		// without Game1 skip the deactivation.
+		if (base.transform.parent.Find("UI Root (2D)Menu/Camera/All2/Store/Store/Game1"))
 		{
 			base.transform.parent.Find("UI Root (2D)Menu/Camera/All2/Store/Store/Game1").gameObject.SetActive(false);
 		}
@@ -220,7 +220,7 @@ public class StoreFps1 : MonoBehaviour
 		}
 		// Set to false by buttons that play their own sound, so the generic click sound at the end
 		// is skipped for them.
-		bool flag = true;
+		bool bClickSound = true;
 		string name = UIButton.current.gameObject.name;
 		switch (name)
 		{
@@ -235,26 +235,26 @@ public class StoreFps1 : MonoBehaviour
 			break;
 		case "ACBtn":
 		{
-			// num becomes the highest value seen across maps 1 to 5: 30% of CWin (100 wins gives
-			// 30), or the bomb or hostage level; it is not passed on anywhere below.
-			int num = 0;
+			// highest becomes the highest value seen across maps 1 to 5: 30% of CWin (100 wins
+			// gives 30), or the bomb or hostage level; it is not passed on anywhere below.
+			int highest = 0;
 			for (int i = 0; i < 5; i++)
 			{
 				// getCTJ is called before each CWin read, so CWin is read for map i + 1.
 				PlayerRManager.player.getCTJ(i + 1);
-				if (num < (int)((float)PlayerRManager.player.CWin * 0.3f))
+				if (highest < (int)(PlayerRManager.player.CWin * 0.3f))
 				{
-					num = (int)((float)PlayerRManager.player.CWin * 0.3f);
+					highest = (int)(PlayerRManager.player.CWin * 0.3f);
 				}
 				int bombBreakModeLevel = GameR.modeManager.getBombBreakModeLevel(i);
-				if (num < bombBreakModeLevel)
+				if (highest < bombBreakModeLevel)
 				{
-					num = bombBreakModeLevel;
+					highest = bombBreakModeLevel;
 				}
 				int hostageRescueModeLevel = GameR.modeManager.getHostageRescueModeLevel(i);
-				if (num < hostageRescueModeLevel)
+				if (highest < hostageRescueModeLevel)
 				{
-					num = hostageRescueModeLevel;
+					highest = hostageRescueModeLevel;
 				}
 			}
 			GameManager.ShowAchievementsRequested();
@@ -314,48 +314,48 @@ public class StoreFps1 : MonoBehaviour
 		{
 			// Map indexes are 0-based in GetMapByIndex and 1-based in SetCurMapIndex, so mission03
 			// checks map 2 and selects map 3.
-			MapR mapByIndex = GameR.mapManager.GetMapByIndex(2);
-			if (mapByIndex.active)
+			MapR map = GameR.mapManager.GetMapByIndex(2);
+			if (map.active)
 			{
 				GameR.mapManager.SetCurMapIndex(3);
 				ShowLevel(false);
 			}
-			else if (Shop.Buy(1, mapByIndex.price) > 0)
+			else if (Shop.Buy(1, map.price) > 0)
 			{
 				GameR.mapManager.SetCurMapIndex(3);
-				mapByIndex.setActive(true);
+				map.setActive(true);
 				ShowLevel(false);
 			}
 			break;
 		}
 		case "mission04":
 		{
-			MapR mapByIndex2 = GameR.mapManager.GetMapByIndex(3);
-			if (mapByIndex2.active)
+			MapR map = GameR.mapManager.GetMapByIndex(3);
+			if (map.active)
 			{
 				GameR.mapManager.SetCurMapIndex(4);
 				ShowLevel(false);
 			}
-			else if (Shop.Buy(1, mapByIndex2.price) > 0)
+			else if (Shop.Buy(1, map.price) > 0)
 			{
 				GameR.mapManager.SetCurMapIndex(4);
-				mapByIndex2.setActive(true);
+				map.setActive(true);
 				ShowLevel(false);
 			}
 			break;
 		}
 		case "mission05":
 		{
-			MapR mapByIndex3 = GameR.mapManager.GetMapByIndex(4);
-			if (mapByIndex3.active)
+			MapR map = GameR.mapManager.GetMapByIndex(4);
+			if (map.active)
 			{
 				GameR.mapManager.SetCurMapIndex(5);
 				ShowLevel(false);
 			}
-			else if (Shop.Buy(1, mapByIndex3.price) > 0)
+			else if (Shop.Buy(1, map.price) > 0)
 			{
 				GameR.mapManager.SetCurMapIndex(5);
-				mapByIndex3.setActive(true);
+				map.setActive(true);
 				ShowLevel(false);
 			}
 			break;
@@ -375,7 +375,7 @@ public class StoreFps1 : MonoBehaviour
 			break;
 		case "BuyBtn":
 			// The buy button plays the buy sound instead of the click sound.
-			flag = false;
+			bClickSound = false;
 			GameSoundResR.gameSoundRes.PlayBuyBullet();
 			// GAMETYPE chooses between a toast, a rewarded video whose result returns to
 			// WatchTryReward on this object by name, or nothing for other values.
@@ -406,20 +406,19 @@ public class StoreFps1 : MonoBehaviour
 				ShowMessage.msg.showMsg(GameStringR.cantBuyBullet);
 				return;
 			}
-			int num2 = weapon.getClipPrice();
 			// Buys five clips at the weapon's clip price; the return value is the count actually
 			// bought and is added to the weapon's clips.
-			int num3 = Shop.Buy(5, num2);
-			if (num3 > 0)
+			int bought = Shop.Buy(5, weapon.getClipPrice());
+			if (bought > 0)
 			{
-				weapon.setClips(weapon.clips + num3, false);
+				weapon.setClips(weapon.clips + bought, false);
 				ShowWp();
 				GameR.gameSoundRes.PlayBuyBullet();
 			}
 			break;
 		}
 		case "EquipBtn":
-			flag = false;
+			bClickSound = false;
 			GameSoundResR.gameSoundRes.PlayEquip();
 			GameR.weaponManager.EquipeGun(curWp);
 			ShowWp();
@@ -434,10 +433,10 @@ public class StoreFps1 : MonoBehaviour
 				break;
 			}
 			// Defence costs one coin per point; only the amount Shop.Buy reports is added.
-			int num4 = Shop.Buy(amount, 1);
-			if (num4 > 0)
+			int bought = Shop.Buy(amount, 1);
+			if (bought > 0)
 			{
-				PlayerRManager.player.setDefense(PlayerRManager.player.defense + num4);
+				PlayerRManager.player.setDefense(PlayerRManager.player.defense + bought);
 				ShowSetting();
 			}
 			break;
@@ -493,11 +492,11 @@ public class StoreFps1 : MonoBehaviour
 			break;
 		case "Map1Mode2":
 		{
-			int n2 = int.Parse(UIButton.current.transform.parent.name.Replace("Map", string.Empty));
+			int mapNumber = int.Parse(UIButton.current.transform.parent.name.Replace("Map", string.Empty));
 			// Called before submitting; its effect on player state is not used further in this
 			// case.
-			PlayerRManager.player.getCTJ(n2);
-			switch (n2)
+			PlayerRManager.player.getCTJ(mapNumber);
+			switch (mapNumber)
 			{
 			case 1:
 				GameManager.submitScore("LEADERBOARD_ID_MODE2_MAP1", GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex - 1));
@@ -542,29 +541,29 @@ public class StoreFps1 : MonoBehaviour
 			{
 				// Button name gives the slot on the page (Level1 to Level9); adding levelCount *
 				// curPage maps it to the real level, for example Level3 on page 2 is level 21.
-				int num5 = int.Parse(name.Replace("Level", string.Empty)) + levelCount * curPage;
-				Debug.Log("level:" + num5);
-				int num6 = 1;
+				int clickedLevel = int.Parse(name.Replace("Level", string.Empty)) + levelCount * curPage;
+				Debug.Log("level:" + clickedLevel);
+				int reachedLevel = 1;
 				switch (GameR.modeManager.curMode)
 				{
 				case GameMode.BreakBomb:
-					num6 = GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex - 1);
+					reachedLevel = GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex - 1);
 					break;
 				case GameMode.HostageRescue:
-					num6 = GameR.modeManager.getHostageRescueModeLevel(GameR.mapManager.curMapIndex - 1);
+					reachedLevel = GameR.modeManager.getHostageRescueModeLevel(GameR.mapManager.curMapIndex - 1);
 					break;
 				}
 				// Only levels up to the mode's reached level can be chosen; higher ones are locked
 				// and the click does nothing beyond the sound.
-				if (num5 <= num6)
+				if (clickedLevel <= reachedLevel)
 				{
 					switch (GameR.modeManager.curMode)
 					{
 					case GameMode.BreakBomb:
-						BreakBombModeManager.curSelectLevel = num5;
+						BreakBombModeManager.curSelectLevel = clickedLevel;
 						break;
 					case GameMode.HostageRescue:
-						HostageRescueModeManager.curSelectLevel = num5;
+						HostageRescueModeManager.curSelectLevel = clickedLevel;
 						break;
 					}
 					ShowLevel(true);
@@ -578,7 +577,7 @@ public class StoreFps1 : MonoBehaviour
 			}
 			break;
 		}
-		if (flag)
+		if (bClickSound)
 		{
 			GameSoundResR.gameSoundRes.ButtonClick();
 		}
@@ -700,28 +699,27 @@ public class StoreFps1 : MonoBehaviour
 		{
 			weapon = GameR.weaponManager.GetWeapon(i);
 			wpList[i].Find("Name").GetComponent<UILabel>().text = weapon.name;
-			Transform transform = wpList[i].Find("Price");
-			UILabel component = transform.Find("Price").GetComponent<UILabel>();
+			Transform priceObj = wpList[i].Find("Price");
+			UILabel priceLabel = priceObj.Find("Price").GetComponent<UILabel>();
 			if (weapon.active)
 			{
-				transform.gameObject.SetActive(false);
+				priceObj.gameObject.SetActive(false);
 			}
 			else
 			{
-				component.text = string.Empty + weapon.price;
-				transform.gameObject.SetActive(true);
+				priceLabel.text = string.Empty + weapon.price;
+				priceObj.gameObject.SetActive(true);
 			}
 			// Each list entry gets its price shown only while locked, and its "lock" child is
 			// turned on for the selected weapon.
-			wpList[i].Find("Sprite").GetComponent<UISprite>();
-			Transform transform2 = wpList[i].Find("lock");
+			Transform lockObj = wpList[i].Find("lock");
 			if (curWp == i)
 			{
-				transform2.gameObject.SetActive(true);
+				lockObj.gameObject.SetActive(true);
 			}
 			else
 			{
-				transform2.gameObject.SetActive(false);
+				lockObj.gameObject.SetActive(false);
 			}
 		}
 		coins.text = string.Empty + PlayerRManager.player.coins;
@@ -840,15 +838,15 @@ public class StoreFps1 : MonoBehaviour
 			{
 				maps[i].gameObject.SetActive(false);
 			}
-			MapR mapByIndex = GameR.mapManager.GetMapByIndex(i);
-			Transform transform = maps[i].parent.Find("lock COIN");
-			if (mapByIndex.active)
+			MapR map = GameR.mapManager.GetMapByIndex(i);
+			Transform lockCoin = maps[i].parent.Find("lock COIN");
+			if (map.active)
 			{
-				transform.gameObject.SetActive(false);
+				lockCoin.gameObject.SetActive(false);
 				continue;
 			}
-			transform.gameObject.SetActive(true);
-			transform.Find("Result").GetComponent<UILabel>().text = string.Empty + mapByIndex.price;
+			lockCoin.gameObject.SetActive(true);
+			lockCoin.Find("Result").GetComponent<UILabel>().text = string.Empty + map.price;
 		}
 		switch (GameR.modeManager.curMode)
 		{
@@ -878,57 +876,57 @@ public class StoreFps1 : MonoBehaviour
 		for (int i = 0; i < levelCount; i++)
 		{
 			// Displayed number, for example page 1 slot 0 gives 10.
-			int num = curPage * levelCount + i + 1;
+			int levelNum = curPage * levelCount + i + 1;
 			level.Find("Level" + (i + 1)).Find("Num1").GetComponent<UILabel>()
-				.text = string.Empty + num;
-			UISprite component = level.Find("Level" + (i + 1)).Find("Background").GetComponent<UISprite>();
-			Transform transform = level.Find("Level" + (i + 1)).Find("Stars1");
-			Transform transform2 = level.Find("Level" + (i + 1)).Find("Stars2");
-			Transform transform3 = level.Find("Level" + (i + 1)).Find("Stars3");
-			int num2 = 1;
+				.text = string.Empty + levelNum;
+			UISprite background = level.Find("Level" + (i + 1)).Find("Background").GetComponent<UISprite>();
+			Transform stars1 = level.Find("Level" + (i + 1)).Find("Stars1");
+			Transform stars2 = level.Find("Level" + (i + 1)).Find("Stars2");
+			Transform stars3 = level.Find("Level" + (i + 1)).Find("Stars3");
+			int reachedLevel = 1;
 			switch (GameR.modeManager.curMode)
 			{
 			case GameMode.BreakBomb:
-				num2 = GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex - 1);
+				reachedLevel = GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex - 1);
 				break;
 			case GameMode.HostageRescue:
-				num2 = GameR.modeManager.getHostageRescueModeLevel(GameR.mapManager.curMapIndex - 1);
+				reachedLevel = GameR.modeManager.getHostageRescueModeLevel(GameR.mapManager.curMapIndex - 1);
 				break;
 			}
-			Debug.Log("modelevelmodelevelmodelevelmodelevelmodelevel:" + num2);
-			if (num2 >= num)
+			Debug.Log("modelevelmodelevelmodelevelmodelevelmodelevel:" + reachedLevel);
+			if (reachedLevel >= levelNum)
 			{
-				component.color = new Color(0.2196f, 1f, 0.2196f, 0.8588f);
-				switch (GameR.modeManager.getStars(GameR.modeManager.curMode, GameR.mapManager.curMapIndex - 1, num))
+				background.color = new Color(0.2196f, 1f, 0.2196f, 0.8588f);
+				switch (GameR.modeManager.getStars(GameR.modeManager.curMode, GameR.mapManager.curMapIndex - 1, levelNum))
 				{
 				case 0:
-					transform.gameObject.SetActive(false);
-					transform2.gameObject.SetActive(false);
-					transform3.gameObject.SetActive(false);
+					stars1.gameObject.SetActive(false);
+					stars2.gameObject.SetActive(false);
+					stars3.gameObject.SetActive(false);
 					break;
 				case 1:
-					transform.gameObject.SetActive(true);
-					transform2.gameObject.SetActive(false);
-					transform3.gameObject.SetActive(false);
+					stars1.gameObject.SetActive(true);
+					stars2.gameObject.SetActive(false);
+					stars3.gameObject.SetActive(false);
 					break;
 				case 2:
-					transform.gameObject.SetActive(true);
-					transform2.gameObject.SetActive(true);
-					transform3.gameObject.SetActive(false);
+					stars1.gameObject.SetActive(true);
+					stars2.gameObject.SetActive(true);
+					stars3.gameObject.SetActive(false);
 					break;
 				case 3:
-					transform.gameObject.SetActive(true);
-					transform2.gameObject.SetActive(true);
-					transform3.gameObject.SetActive(true);
+					stars1.gameObject.SetActive(true);
+					stars2.gameObject.SetActive(true);
+					stars3.gameObject.SetActive(true);
 					break;
 				}
 			}
 			else
 			{
-				component.color = new Color(0.2196f, 0.2196f, 0.2196f, 0.8588f);
-				transform.gameObject.SetActive(false);
-				transform2.gameObject.SetActive(false);
-				transform3.gameObject.SetActive(false);
+				background.color = new Color(0.2196f, 0.2196f, 0.2196f, 0.8588f);
+				stars1.gameObject.SetActive(false);
+				stars2.gameObject.SetActive(false);
+				stars3.gameObject.SetActive(false);
 				Debug.Log("LevelLock");
 			}
 			// When not coming from a level click, the selection is reset to the highest reached
@@ -936,7 +934,7 @@ public class StoreFps1 : MonoBehaviour
 			// back.
 			if (!bSelectedLevel)
 			{
-				curSelectLevel = num2;
+				curSelectLevel = reachedLevel;
 				switch (GameR.modeManager.curMode)
 				{
 				case GameMode.BreakBomb:
@@ -960,9 +958,9 @@ public class StoreFps1 : MonoBehaviour
 				}
 			}
 			Debug.Log("curSelectLevelcurSelectLevelcurSelectLevelcurSelectLevel:" + curSelectLevel);
-			if (curSelectLevel == num)
+			if (curSelectLevel == levelNum)
 			{
-				component.color = new Color(1f, 0.7490196f, 0f, 0.8588f);
+				background.color = new Color(1f, 0.7490196f, 0f, 0.8588f);
 			}
 		}
 	}
@@ -1027,7 +1025,7 @@ public class StoreFps1 : MonoBehaviour
 	{
 		eCount.text = string.Empty + GangsterQModeManager.eCount;
 		// The AI level is stored as 0 to 100 and the slider as 0 to 1.
-		eAiSlider.value = (float)GangsterQModeManager.ai / 100f;
+		eAiSlider.value = GangsterQModeManager.ai / 100f;
 	}
 
 	public void AiSliderChange()
