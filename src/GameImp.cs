@@ -133,33 +133,33 @@ public class GameImp : GameInterface
 				
 				switch (num) {
 				case 0:
-					GameR.weaponManager.GetWeapon(0).setActive(true,false);
+					GameR.weaponManager.GetWeapon((int)GUNS.AK47).setActive(true,false);
 					
 					break;
 				case 1:
-					GameR.weaponManager.GetWeapon(1).setActive(true,false);
+					GameR.weaponManager.GetWeapon((int)GUNS.MP5).setActive(true,false);
 					
 					break;
 				case 2:
-					GameR.weaponManager.GetWeapon(2).setActive(true,false);
+					GameR.weaponManager.GetWeapon((int)GUNS.Groza).setActive(true,false);
 					
 					break;
 				case 3:
-					// awp and m4a1 map to weapon slots 4 and 3, crossed relative to their table
-					// values; keep this order when adding guns.
-					GameR.weaponManager.GetWeapon(4).setActive(true,false);
+					// The table values of awp and m4a1 (3 and 4) are crossed relative to their
+					// GUNS slots; keep this order when adding guns.
+					GameR.weaponManager.GetWeapon((int)GUNS.AWP).setActive(true,false);
 					
 					break;
 				case 4:
-					GameR.weaponManager.GetWeapon(3).setActive(true,false);
+					GameR.weaponManager.GetWeapon((int)GUNS.M4A1).setActive(true,false);
 					
 					break;
 				case 5:
-					GameR.weaponManager.GetWeapon(5).setActive(true,false);
+					GameR.weaponManager.GetWeapon((int)GUNS.M249).setActive(true,false);
 					
 					break;
 				case 6:
-					GameR.weaponManager.GetWeapon(6).setActive(true,false);
+					GameR.weaponManager.GetWeapon((int)GUNS.BLT).setActive(true,false);
 					
 					break;
 				case 7:	

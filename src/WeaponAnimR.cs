@@ -31,10 +31,10 @@ public class WeaponAnimR : MonoBehaviour {
 		GetComponent<Animation>().CrossFade("idle");
 	}
 	public void reload(){
-		// Gun 8 is the grenade and gun 4 reloads shell by shell; both get special handling.
-		if (PlayerRManager.player.curSelectedGun == 8) {
+		// The grenade (BOMB) and the AWP, which reloads shell by shell, get special handling.
+		if (PlayerRManager.player.curSelectedGun == (int)GUNS.BOMB) {
 			bShoot = false;
-		} else if (PlayerRManager.player.curSelectedGun == 4) {
+		} else if (PlayerRManager.player.curSelectedGun == (int)GUNS.AWP) {
 			bShoot = true;
 			// Two shell-insert sounds during the reload; m3draw at 1.5 s then blocks fire until
 			// the animation ends.
@@ -48,7 +48,7 @@ public class WeaponAnimR : MonoBehaviour {
 		}
 	}
 	public void draw(){
-		if (PlayerRManager.player.curSelectedGun == 8) {
+		if (PlayerRManager.player.curSelectedGun == (int)GUNS.BOMB) {
 			DeployBomb ();
 		} else {	
 			WeaponR w = GameR.weaponManager.GetCurSelectWeapon ();
@@ -59,7 +59,7 @@ public class WeaponAnimR : MonoBehaviour {
 		}
 	}
 	public void shoot1(){
-		if (PlayerRManager.player.curSelectedGun == 8) {
+		if (PlayerRManager.player.curSelectedGun == (int)GUNS.BOMB) {
 			PullinBomb ();			
 		} else {			
 			bShoot = false;
