@@ -666,15 +666,15 @@ public class OverUI : MonoBehaviour
 
 	    void ShowTryGunDelay()
 		{
-				bool bad = false;
+				bool bShowTryGun = false;
 				// On even-numbered round ends, the trial-gun offer is shown in place of running
 				// action, provided a game was started and a recommended gun exists. playCount is 1
 				// after the first round, so the offer first appears after the second.
 				if (GameR.gameManager.bStartedGame && playCount % 2 == 0 && PlayUI.playUIScript.recoGun != GUNS.NULL) {
-						bad = true;
+						bShowTryGun = true;
 						TryGunManager.tryGunScript.Show (true, PlayUI.playUIScript.recoGun);
 				}
-				if (!bad) {
+				if (!bShowTryGun) {
 						// action must be assigned before this call. Both callers set it just
 						// before.
 						action.Invoke ();
