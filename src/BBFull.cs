@@ -3,7 +3,6 @@ using UnityEngine;
 
 public class BBFull : MonoBehaviour
 {
-	// Fields
 	public Camera _Camera = null;
 
 	public float angle = 0f;
@@ -12,7 +11,6 @@ public class BBFull : MonoBehaviour
 
 	private bool animPlayed = false;
 
-	// Methods
 	private void Start()
 	{
 		// With no camera assigned, the last camera named "MainCamera" is used. This matches the
@@ -20,10 +18,9 @@ public class BBFull : MonoBehaviour
 		if (null == this._Camera)
 		{
 			Camera[] array = (Camera[])UnityEngine.Object.FindObjectsOfType(typeof(Camera));
-			Camera[] array2 = array;
-			for (int i = 0; i < array2.Length; i++)
+			for (int i = 0; i < array.Length; i++)
 			{
-				Camera camera = array2[i];
+				Camera camera = array[i];
 				if (camera.name.Equals("MainCamera"))
 				{
 					this._Camera = camera;
@@ -42,8 +39,7 @@ public class BBFull : MonoBehaviour
 	{
 		if (null != this._Camera)
 		{
-			float deltaTime = Time.deltaTime;
-			this.angle += deltaTime * this._RotSpeed;
+			this.angle += Time.deltaTime * this._RotSpeed;
 			// Start turns by angle around Y once. Update spins around Z at _RotSpeed degrees per
 			// second, so 90 gives a quarter turn each second.
 			Quaternion b = Quaternion.Euler(0f, 0f, this.angle);
