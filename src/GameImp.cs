@@ -85,10 +85,10 @@ public class GameImp : GameInterface
 				payItemMap = dictionary;
 			}
 
-			int num;
+			int itemIndex;
 
-			if (payItemMap.TryGetValue (payItem, out num)) {
-				switch (num) {
+			if (payItemMap.TryGetValue (payItem, out itemIndex)) {
+				switch (itemIndex) {
 				case 0:	
 					if (payAction != null) {
 						payAction ();
@@ -127,11 +127,11 @@ public class GameImp : GameInterface
 				dictionary.Add ("removeads", 7);
 				owedItemMap = dictionary;
 			}
-			int num;
+			int itemIndex;
 			
-			if (owedItemMap.TryGetValue (owedItem, out num)) {
+			if (owedItemMap.TryGetValue (owedItem, out itemIndex)) {
 				
-				switch (num) {
+				switch (itemIndex) {
 				case 0:
 					GameR.weaponManager.GetWeapon((int)GUNS.AK47).setActive(true,false);
 					
